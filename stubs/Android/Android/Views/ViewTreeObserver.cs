@@ -1,0 +1,45 @@
+// Stand-in for android.view.ViewTreeObserver: tells its global layout listeners, on the main thread, when the view is laid out.
+using System;
+using System.Collections.Generic;
+
+namespace Android.Views {
+
+	public partial class ViewTreeObserver : Java.Lang.Object {
+		readonly List<IOnGlobalLayoutListener> listeners = new List<IOnGlobalLayoutListener> ();
+		EventHandler globalLayout;
+		bool scheduled;
+
+		public event EventHandler GlobalLayout {
+			add { globalLayout += value; Schedule (); }
+			remove { globalLayout -= value; }
+		}
+
+		public void AddOnGlobalLayoutListener (IOnGlobalLayoutListener listener)
+		{
+			listeners.Add (listener);
+			Schedule ();
+		}
+
+		public void RemoveGlobalOnLayoutListener (IOnGlobalLayoutListener victim) => listeners.Remove (victim);
+
+		internal void Schedule ()
+		{
+			if (!scheduled) {
+				scheduled = true;
+				AndroidDevice.MainThread.Post (Dispatch);
+			}
+		}
+
+		internal void Dispatch ()
+		{
+			scheduled = false;
+			foreach (var listener in listeners.ToArray ())
+				listener.OnGlobalLayout ();
+			globalLayout?.Invoke (this, EventArgs.Empty);
+		}
+
+		public interface IOnGlobalLayoutListener : Android.Runtime.IJavaObject {
+			void OnGlobalLayout ();
+		}
+	}
+}

@@ -1,0 +1,23 @@
+// Stand-in for android.widget.LinearLayout and RelativeLayout: plain groups of child views.
+using System;
+using Android.Content;
+using Android.Runtime;
+using Android.Util;
+using Android.Views;
+
+namespace Android.Widget {
+
+	[Register ("android/widget/LinearLayout", DoNotGenerateAcw = true)]
+	public partial class LinearLayout : ViewGroup {
+		public LinearLayout (Context context) : base (context) { }
+		public LinearLayout (Context context, IAttributeSet attrs) : base (context, attrs) { }
+		protected LinearLayout (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+	}
+
+	[Register ("android/widget/RelativeLayout", DoNotGenerateAcw = true)]
+	public partial class RelativeLayout : ViewGroup {
+		public RelativeLayout (Context context) : base (context) { }
+		public RelativeLayout (Context context, IAttributeSet attrs) : base (context, attrs) { }
+		protected RelativeLayout (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+	}
+}
