@@ -36,12 +36,15 @@ namespace Android.Views {
 
 		public bool PerformClick ()
 		{
+			Clicked ();
 			if (clickListener == null && Click == null)
 				return false;
 			clickListener?.OnClick (this);
 			Click?.Invoke (this, EventArgs.Empty);
 			return true;
 		}
+
+		internal virtual void Clicked () { }
 
 		// A long press: the LongClick handlers first; when none handles it, the context menu registered for this view.
 		public bool PerformLongClick ()
