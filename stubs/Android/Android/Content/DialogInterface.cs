@@ -1,0 +1,16 @@
+// Stand-in for android.content.DialogInterface: a dialog and its button listener.
+namespace Android.Content {
+
+	public partial interface IDialogInterface : Android.Runtime.IJavaObject {
+	}
+
+	public partial interface IDialogInterfaceOnClickListener : Android.Runtime.IJavaObject {
+		void OnClick (IDialogInterface dialog, int which);
+	}
+
+	public enum DialogButtonType {
+		Neutral = -3,
+		Negative = -2,
+		Positive = -1,
+	}
+}
