@@ -8,6 +8,90 @@ namespace Zalreria {
 	/// </summary>
 	public partial class Resource {
 		
+		public partial class Array {
+			
+			// aapt resource value: 0x7f050000
+			public const int article_counts = 2131034112;
+			
+			// aapt resource value: 0x7f050001
+			public const int font_size_entries = 2131034113;
+			
+			// aapt resource value: 0x7f050002
+			public const int font_size_values = 2131034114;
+			static Array() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Array() {
+			}
+		}
+		
+		public partial class Attribute {
+			
+			// aapt resource value: 0x7f010117
+			public const int fontPath = 2130772247;
+			static Attribute() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Attribute() {
+			}
+		}
+		
+		public partial class Boolean {
+			
+			// aapt resource value: 0x7f0d0007
+			public const int apply_list_gradient_effect = 2131558407;
+			
+			// aapt resource value: 0x7f0d0008
+			public const int isLargeTablet = 2131558408;
+			static Boolean() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Boolean() {
+			}
+		}
+		
+		public partial class Color {
+			
+			// aapt resource value: 0x7f080056
+			public const int abc_primary_text_disable_only_material_dark = 2131230806;
+			
+			// aapt resource value: 0x7f080065
+			public const int accent = 2131230821;
+			
+			// aapt resource value: 0x7f080066
+			public const int material_blue_200 = 2131230822;
+			
+			// aapt resource value: 0x7f080067
+			public const int nav_bar = 2131230823;
+			static Color() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Color() {
+			}
+		}
+		
+		public partial class Dimension {
+			
+			// aapt resource value: 0x7f0b004a
+			public const int flexible_space_image_height = 2131427402;
+			
+			// aapt resource value: 0x7f0b004b
+			public const int shadow_width = 2131427403;
+			
+			// aapt resource value: 0x7f0b004c
+			public const int slidingmenu_offset = 2131427404;
+			static Dimension() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Dimension() {
+			}
+		}
+		
 		public partial class Drawable {
 			
 			// aapt resource value: 0x7f020000
@@ -217,6 +301,9 @@ namespace Zalreria {
 			// aapt resource value: 0x7f020044
 			public const int actionBar_background = 2130837572;
 			
+			// aapt resource value: 0x7f0200ef
+			public const int actionbar_icon = 2130837743;
+			
 			// aapt resource value: 0x7f020045
 			public const int Arrow = 2130837573;
 			
@@ -229,8 +316,44 @@ namespace Zalreria {
 			// aapt resource value: 0x7f020048
 			public const int avo_sponsored_background = 2130837576;
 			
+			// aapt resource value: 0x7f0200f0
+			public const int ball2 = 2130837744;
+			
 			// aapt resource value: 0x7f020049
 			public const int Bookmark = 2130837577;
+			
+			// aapt resource value: 0x7f0200f1
+			public const int boot_text_1 = 2130837745;
+			
+			// aapt resource value: 0x7f0200f2
+			public const int boot_text_10 = 2130837746;
+			
+			// aapt resource value: 0x7f0200f3
+			public const int boot_text_11 = 2130837747;
+			
+			// aapt resource value: 0x7f0200f4
+			public const int boot_text_2 = 2130837748;
+			
+			// aapt resource value: 0x7f0200f5
+			public const int boot_text_3 = 2130837749;
+			
+			// aapt resource value: 0x7f0200f6
+			public const int boot_text_4 = 2130837750;
+			
+			// aapt resource value: 0x7f0200f7
+			public const int boot_text_5 = 2130837751;
+			
+			// aapt resource value: 0x7f0200f8
+			public const int boot_text_6 = 2130837752;
+			
+			// aapt resource value: 0x7f0200f9
+			public const int boot_text_7 = 2130837753;
+			
+			// aapt resource value: 0x7f0200fa
+			public const int boot_text_8 = 2130837754;
+			
+			// aapt resource value: 0x7f0200fb
+			public const int boot_text_9 = 2130837755;
 			
 			// aapt resource value: 0x7f02004a
 			public const int bottomEditTextBackground = 2130837578;
@@ -258,6 +381,9 @@ namespace Zalreria {
 			
 			// aapt resource value: 0x7f020052
 			public const int cab_background_top_custom = 2130837586;
+			
+			// aapt resource value: 0x7f0200fc
+			public const int car = 2130837756;
 			
 			// aapt resource value: 0x7f020053
 			public const int checkButton = 2130837587;
@@ -394,6 +520,12 @@ namespace Zalreria {
 			// aapt resource value: 0x7f02007f
 			public const int common_signin_btn_text_pressed_light = 2130837631;
 			
+			// aapt resource value: 0x7f0200fd
+			public const int cube = 2130837757;
+			
+			// aapt resource value: 0x7f0200fe
+			public const int default_source = 2130837758;
+			
 			// aapt resource value: 0x7f020080
 			public const int defaultImage = 2130837632;
 			
@@ -404,7 +536,7 @@ namespace Zalreria {
 			public const int Entertainment = 2130837634;
 			
 			// aapt resource value: 0x7f020083
-			public const int Food = 2130837635;
+			public const int food = 2130837635;
 			
 			// aapt resource value: 0x7f020084
 			public const int gradient_bg = 2130837636;
@@ -414,6 +546,9 @@ namespace Zalreria {
 			
 			// aapt resource value: 0x7f020086
 			public const int graySquare = 2130837638;
+			
+			// aapt resource value: 0x7f0200ff
+			public const int grid_selector = 2130837759;
 			
 			// aapt resource value: 0x7f020087
 			public const int Home = 2130837639;
@@ -544,17 +679,29 @@ namespace Zalreria {
 			// aapt resource value: 0x7f0200b1
 			public const int News_icon = 2130837681;
 			
+			// aapt resource value: 0x7f020100
+			public const int no_url_icon = 2130837760;
+			
 			// aapt resource value: 0x7f0200ea
 			public const int notification_template_icon_bg = 2130837738;
 			
 			// aapt resource value: 0x7f0200b2
 			public const int Office = 2130837682;
 			
+			// aapt resource value: 0x7f020101
+			public const int others = 2130837761;
+			
 			// aapt resource value: 0x7f0200b3
 			public const int Page_Overview = 2130837683;
 			
+			// aapt resource value: 0x7f020102
+			public const int paint_brush_telegraph = 2130837762;
+			
 			// aapt resource value: 0x7f0200b4
 			public const int Photo_Design = 2130837684;
+			
+			// aapt resource value: 0x7f020103
+			public const int placeholder = 2130837763;
 			
 			// aapt resource value: 0x7f0200b5
 			public const int Plus = 2130837685;
@@ -667,6 +814,9 @@ namespace Zalreria {
 			// aapt resource value: 0x7f0200d8
 			public const int spinner_background_ab_custom = 2130837720;
 			
+			// aapt resource value: 0x7f020104
+			public const int spiral = 2130837764;
+			
 			// aapt resource value: 0x7f0200d9
 			public const int Splash = 2130837721;
 			
@@ -674,10 +824,16 @@ namespace Zalreria {
 			public const int Sports = 2130837722;
 			
 			// aapt resource value: 0x7f0200db
-			public const int Star = 2130837723;
+			public const int star = 2130837723;
 			
 			// aapt resource value: 0x7f0200dc
 			public const int Start = 2130837724;
+			
+			// aapt resource value: 0x7f020105
+			public const int sunset = 2130837765;
+			
+			// aapt resource value: 0x7f020106
+			public const int tab_background = 2130837766;
 			
 			// aapt resource value: 0x7f0200dd
 			public const int tab_indicator_ab_custom = 2130837725;
@@ -703,6 +859,12 @@ namespace Zalreria {
 			// aapt resource value: 0x7f0200e4
 			public const int Tech = 2130837732;
 			
+			// aapt resource value: 0x7f020107
+			public const int tech2 = 2130837767;
+			
+			// aapt resource value: 0x7f020108
+			public const int telescope = 2130837768;
+			
 			// aapt resource value: 0x7f0200ec
 			public const int theme_color = 2130837740;
 			
@@ -711,6 +873,39 @@ namespace Zalreria {
 			
 			// aapt resource value: 0x7f0200e5
 			public const int topEditTextBackground = 2130837733;
+			
+			// aapt resource value: 0x7f020109
+			public const int topicAuto = 2130837769;
+			
+			// aapt resource value: 0x7f02010a
+			public const int topicBusiness = 2130837770;
+			
+			// aapt resource value: 0x7f02010b
+			public const int topicEntertainment = 2130837771;
+			
+			// aapt resource value: 0x7f02010c
+			public const int topicFood = 2130837772;
+			
+			// aapt resource value: 0x7f02010d
+			public const int topicLife = 2130837773;
+			
+			// aapt resource value: 0x7f02010e
+			public const int topicNews = 2130837774;
+			
+			// aapt resource value: 0x7f02010f
+			public const int topicPhoto = 2130837775;
+			
+			// aapt resource value: 0x7f020110
+			public const int topicScience = 2130837776;
+			
+			// aapt resource value: 0x7f020111
+			public const int topicSports = 2130837777;
+			
+			// aapt resource value: 0x7f020112
+			public const int topicTech = 2130837778;
+			
+			// aapt resource value: 0x7f020113
+			public const int topicTravel = 2130837779;
 			
 			// aapt resource value: 0x7f0200eb
 			public const int transparent_color = 2130837739;
@@ -726,6 +921,12 @@ namespace Zalreria {
 			
 			// aapt resource value: 0x7f0200e9
 			public const int video_footer_background = 2130837737;
+			
+			// aapt resource value: 0x7f020114
+			public const int xgiftdefaultbg = 2130837780;
+			
+			// aapt resource value: 0x7f020115
+			public const int xico_png = 2130837781;
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -739,14 +940,32 @@ namespace Zalreria {
 			// aapt resource value: 0x7f0c00d4
 			public const int FlyOutMenu = 2131493076;
 			
+			// aapt resource value: 0x7f0c010b
+			public const int Icon = 2131493131;
+			
+			// aapt resource value: 0x7f0c010c
+			public const int LblAgeDate = 2131493132;
+			
 			// aapt resource value: 0x7f0c0086
 			public const int LinearLayout01 = 2131492998;
 			
 			// aapt resource value: 0x7f0c0083
 			public const int MenuButton = 2131492995;
 			
+			// aapt resource value: 0x7f0c010d
+			public const int StoryImage = 2131493133;
+			
+			// aapt resource value: 0x7f0c010e
+			public const int Subscriptions_TabHost = 2131493134;
+			
+			// aapt resource value: 0x7f0c010f
+			public const int Title = 2131493135;
+			
 			// aapt resource value: 0x7f0c00da
 			public const int action0 = 2131493082;
+			
+			// aapt resource value: 0x7f0c0110
+			public const int action_add = 2131493136;
 			
 			// aapt resource value: 0x7f0c0069
 			public const int action_bar = 2131492969;
@@ -789,6 +1008,12 @@ namespace Zalreria {
 			
 			// aapt resource value: 0x7f0c004e
 			public const int action_mode_close_button = 2131492942;
+			
+			// aapt resource value: 0x7f0c0111
+			public const int action_originalsource = 2131493137;
+			
+			// aapt resource value: 0x7f0c0112
+			public const int action_search = 2131493138;
 			
 			// aapt resource value: 0x7f0c00e6
 			public const int activity_bar = 2131493094;
@@ -889,8 +1114,17 @@ namespace Zalreria {
 			// aapt resource value: 0x7f0c00ed
 			public const int btnCreateUser = 2131493101;
 			
+			// aapt resource value: 0x7f0c0113
+			public const int btnDelete = 2131493139;
+			
 			// aapt resource value: 0x7f0c00cd
 			public const int btnLogin = 2131493069;
+			
+			// aapt resource value: 0x7f0c0114
+			public const int btnNext = 2131493140;
+			
+			// aapt resource value: 0x7f0c0115
+			public const int btnOptions = 2131493141;
 			
 			// aapt resource value: 0x7f0c00a9
 			public const int btnSave = 2131493033;
@@ -900,6 +1134,9 @@ namespace Zalreria {
 			
 			// aapt resource value: 0x7f0c00a8
 			public const int btnShare = 2131493032;
+			
+			// aapt resource value: 0x7f0c0116
+			public const int btnSignUp = 2131493142;
 			
 			// aapt resource value: 0x7f0c008e
 			public const int btnSubscribe = 2131493006;
@@ -915,6 +1152,9 @@ namespace Zalreria {
 			
 			// aapt resource value: 0x7f0c00db
 			public const int cancel_action = 2131493083;
+			
+			// aapt resource value: 0x7f0c0117
+			public const int caption = 2131493143;
 			
 			// aapt resource value: 0x7f0c0017
 			public const int center = 2131492887;
@@ -963,6 +1203,9 @@ namespace Zalreria {
 			
 			// aapt resource value: 0x7f0c005a
 			public const int contentPanel = 2131492954;
+			
+			// aapt resource value: 0x7f0c0118
+			public const int content_layout = 2131493144;
 			
 			// aapt resource value: 0x7f0c005e
 			public const int custom = 2131492958;
@@ -1027,14 +1270,29 @@ namespace Zalreria {
 			// aapt resource value: 0x7f0c0048
 			public const int fullscreen = 2131492936;
 			
+			// aapt resource value: 0x7f0c0119
+			public const int gradient_bar = 2131493145;
+			
+			// aapt resource value: 0x7f0c011a
+			public const int grdView = 2131493146;
+			
 			// aapt resource value: 0x7f0c00d9
 			public const int gridView1 = 2131493081;
 			
 			// aapt resource value: 0x7f0c0088
 			public const int gridViewReco = 2131493000;
 			
+			// aapt resource value: 0x7f0c011b
+			public const int grid_view = 2131493147;
+			
+			// aapt resource value: 0x7f0c011c
+			public const int gridview = 2131493148;
+			
 			// aapt resource value: 0x7f0c00a5
 			public const int groupName = 2131493029;
+			
+			// aapt resource value: 0x7f0c011d
+			public const int header = 2131493149;
 			
 			// aapt resource value: 0x7f0c00d1
 			public const int headerView = 2131493073;
@@ -1054,8 +1312,14 @@ namespace Zalreria {
 			// aapt resource value: 0x7f0c0031
 			public const int ifRoom = 2131492913;
 			
+			// aapt resource value: 0x7f0c011e
+			public const int iitem_image = 2131493150;
+			
 			// aapt resource value: 0x7f0c0051
 			public const int image = 2131492945;
+			
+			// aapt resource value: 0x7f0c011f
+			public const int imageView = 2131493151;
 			
 			// aapt resource value: 0x7f0c007a
 			public const int imageView1 = 2131492986;
@@ -1068,6 +1332,9 @@ namespace Zalreria {
 			
 			// aapt resource value: 0x7f0c00aa
 			public const int imgPreview = 2131493034;
+			
+			// aapt resource value: 0x7f0c0120
+			public const int imgSelectTopic = 2131493152;
 			
 			// aapt resource value: 0x7f0c00f9
 			public const int imglogo = 2131493113;
@@ -1086,6 +1353,15 @@ namespace Zalreria {
 			
 			// aapt resource value: 0x7f0c0046
 			public const int large = 2131492934;
+			
+			// aapt resource value: 0x7f0c0121
+			public const int lblSourceName = 2131493153;
+			
+			// aapt resource value: 0x7f0c0122
+			public const int lblTitle = 2131493154;
+			
+			// aapt resource value: 0x7f0c0123
+			public const int lblTopicName = 2131493155;
 			
 			// aapt resource value: 0x7f0c0020
 			public const int left = 2131492896;
@@ -1147,6 +1423,9 @@ namespace Zalreria {
 			// aapt resource value: 0x7f0c0037
 			public const int multiply = 2131492919;
 			
+			// aapt resource value: 0x7f0c0124
+			public const int myPlayer = 2131493156;
+			
 			// aapt resource value: 0x7f0c00f6
 			public const int nativeAdCallToAction = 2131493110;
 			
@@ -1161,6 +1440,9 @@ namespace Zalreria {
 			
 			// aapt resource value: 0x7f0c0045
 			public const int never_display = 2131492933;
+			
+			// aapt resource value: 0x7f0c0125
+			public const int news_layout = 2131493157;
 			
 			// aapt resource value: 0x7f0c00c8
 			public const int noImage = 2131493064;
@@ -1186,8 +1468,17 @@ namespace Zalreria {
 			// aapt resource value: 0x7f0c0056
 			public const int parentPanel = 2131492950;
 			
+			// aapt resource value: 0x7f0c0126
+			public const int previewImage = 2131493158;
+			
+			// aapt resource value: 0x7f0c0127
+			public const int previewImage_alt = 2131493159;
+			
 			// aapt resource value: 0x7f0c00b3
 			public const int profilePic = 2131493043;
+			
+			// aapt resource value: 0x7f0c0128
+			public const int prog_loading = 2131493160;
 			
 			// aapt resource value: 0x7f0c00ab
 			public const int progressBar = 2131493035;
@@ -1224,6 +1515,9 @@ namespace Zalreria {
 			
 			// aapt resource value: 0x7f0c00ea
 			public const int root = 2131493098;
+			
+			// aapt resource value: 0x7f0c0129
+			public const int saveImage = 2131493161;
 			
 			// aapt resource value: 0x7f0c0038
 			public const int screen = 2131492920;
@@ -1267,6 +1561,9 @@ namespace Zalreria {
 			// aapt resource value: 0x7f0c0076
 			public const int search_voice_btn = 2131492982;
 			
+			// aapt resource value: 0x7f0c012a
+			public const int secondPB = 2131493162;
+			
 			// aapt resource value: 0x7f0c0077
 			public const int select_dialog_listview = 2131492983;
 			
@@ -1275,6 +1572,12 @@ namespace Zalreria {
 			
 			// aapt resource value: 0x7f0c00ca
 			public const int separator = 2131493066;
+			
+			// aapt resource value: 0x7f0c012b
+			public const int settingsFrame = 2131493163;
+			
+			// aapt resource value: 0x7f0c012c
+			public const int shareImage = 2131493164;
 			
 			// aapt resource value: 0x7f0c0062
 			public const int shortcut = 2131492962;
@@ -1351,8 +1654,17 @@ namespace Zalreria {
 			// aapt resource value: 0x7f0c00ff
 			public const int subOptionsButton = 2131493119;
 			
+			// aapt resource value: 0x7f0c012d
+			public const int sub_group_textview = 2131493165;
+			
 			// aapt resource value: 0x7f0c00c5
 			public const int sub_image = 2131493061;
+			
+			// aapt resource value: 0x7f0c012e
+			public const int sub_item_imageview = 2131493166;
+			
+			// aapt resource value: 0x7f0c012f
+			public const int sub_item_textview = 2131493167;
 			
 			// aapt resource value: 0x7f0c0074
 			public const int submit_area = 2131492980;
@@ -1366,8 +1678,17 @@ namespace Zalreria {
 			// aapt resource value: 0x7f0c00d8
 			public const int swipeRefresh = 2131493080;
 			
+			// aapt resource value: 0x7f0c0130
+			public const int swipe_container = 2131493168;
+			
+			// aapt resource value: 0x7f0c0131
+			public const int swipe_refresh_layout = 2131493169;
+			
 			// aapt resource value: 0x7f0c0026
 			public const int tabMode = 2131492902;
+			
+			// aapt resource value: 0x7f0c0132
+			public const int tab_header = 2131493170;
 			
 			// aapt resource value: 0x7f0c0085
 			public const int tabhost = 2131492997;
@@ -1429,6 +1750,9 @@ namespace Zalreria {
 			// aapt resource value: 0x7f0c0087
 			public const int toolbar = 2131492999;
 			
+			// aapt resource value: 0x7f0c0133
+			public const int tools = 2131493171;
+			
 			// aapt resource value: 0x7f0c0023
 			public const int top = 2131492899;
 			
@@ -1456,6 +1780,9 @@ namespace Zalreria {
 			// aapt resource value: 0x7f0c00cf
 			public const int tvSignUp = 2131493071;
 			
+			// aapt resource value: 0x7f0c0134
+			public const int tvStatus = 2131493172;
+			
 			// aapt resource value: 0x7f0c00a7
 			public const int tvTitle = 2131493031;
 			
@@ -1464,6 +1791,9 @@ namespace Zalreria {
 			
 			// aapt resource value: 0x7f0c00fb
 			public const int txtDesc = 2131493115;
+			
+			// aapt resource value: 0x7f0c0135
+			public const int txtDescription = 2131493173;
 			
 			// aapt resource value: 0x7f0c00eb
 			public const int txtEmail = 2131493099;
@@ -1482,6 +1812,9 @@ namespace Zalreria {
 			
 			// aapt resource value: 0x7f0c008a
 			public const int txtSubUrl = 2131493002;
+			
+			// aapt resource value: 0x7f0c0136
+			public const int txtTitle = 2131493174;
 			
 			// aapt resource value: 0x7f0c0101
 			public const int txtTopic = 2131493121;
@@ -1525,8 +1858,14 @@ namespace Zalreria {
 			// aapt resource value: 0x7f0c00b8
 			public const int viewVideos = 2131493048;
 			
+			// aapt resource value: 0x7f0c0137
+			public const int viewpager = 2131493175;
+			
 			// aapt resource value: 0x7f0c00ad
 			public const int webView1 = 2131493037;
+			
+			// aapt resource value: 0x7f0c0138
+			public const int web_view = 2131493176;
 			
 			// aapt resource value: 0x7f0c0033
 			public const int withText = 2131492915;
@@ -1558,8 +1897,14 @@ namespace Zalreria {
 			// aapt resource value: 0x7f090004
 			public const int cancel_button_image_alpha = 2131296260;
 			
+			// aapt resource value: 0x7f09000d
+			public const int fragmentWidthPercentage = 2131296269;
+			
 			// aapt resource value: 0x7f090000
 			public const int google_play_services_version = 2131296256;
+			
+			// aapt resource value: 0x7f09000e
+			public const int html_body_width = 2131296270;
 			
 			// aapt resource value: 0x7f090007
 			public const int items_per_row = 2131296263;
@@ -1567,8 +1912,17 @@ namespace Zalreria {
 			// aapt resource value: 0x7f09000c
 			public const int max_column_span = 2131296268;
 			
+			// aapt resource value: 0x7f09000f
+			public const int news_item_width = 2131296271;
+			
 			// aapt resource value: 0x7f090006
 			public const int num_cols = 2131296262;
+			
+			// aapt resource value: 0x7f090010
+			public const int num_columns = 2131296272;
+			
+			// aapt resource value: 0x7f090011
+			public const int number_columns_list_view = 2131296273;
 			
 			// aapt resource value: 0x7f090005
 			public const int status_bar_notification_info_maxnum = 2131296261;
@@ -1584,6 +1938,9 @@ namespace Zalreria {
 			
 			// aapt resource value: 0x7f09000b
 			public const int web_content_width = 2131296267;
+			
+			// aapt resource value: 0x7f090012
+			public const int width_ratio = 2131296274;
 			static Integer() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1678,6 +2035,12 @@ namespace Zalreria {
 			// aapt resource value: 0x7f03001b
 			public const int actionBar_layout = 2130903067;
 			
+			// aapt resource value: 0x7f030061
+			public const int Activity_News = 2130903137;
+			
+			// aapt resource value: 0x7f030062
+			public const int Activity_NewsItem = 2130903138;
+			
 			// aapt resource value: 0x7f03001c
 			public const int add_sub_layout = 2130903068;
 			
@@ -1692,6 +2055,21 @@ namespace Zalreria {
 			
 			// aapt resource value: 0x7f030020
 			public const int add_url = 2130903072;
+			
+			// aapt resource value: 0x7f030063
+			public const int AddSubBySearchLayout = 2130903139;
+			
+			// aapt resource value: 0x7f030064
+			public const int AddSubByUrlLayout = 2130903140;
+			
+			// aapt resource value: 0x7f030065
+			public const int AddSubscriptionsLayout = 2130903141;
+			
+			// aapt resource value: 0x7f030066
+			public const int AddUrlFragment = 2130903142;
+			
+			// aapt resource value: 0x7f030067
+			public const int ArticleView = 2130903143;
 			
 			// aapt resource value: 0x7f030021
 			public const int avo_ad_layout = 2130903073;
@@ -1714,11 +2092,29 @@ namespace Zalreria {
 			// aapt resource value: 0x7f030027
 			public const int customised_header = 2130903079;
 			
+			// aapt resource value: 0x7f030068
+			public const int fragment_videos = 2130903144;
+			
+			// aapt resource value: 0x7f030069
+			public const int grid_header = 2130903145;
+			
+			// aapt resource value: 0x7f03006a
+			public const int grid_item_src = 2130903146;
+			
+			// aapt resource value: 0x7f03006b
+			public const int grid_src = 2130903147;
+			
+			// aapt resource value: 0x7f03006c
+			public const int grid_subscribed_src = 2130903148;
+			
 			// aapt resource value: 0x7f030028
 			public const int group_subs_layout = 2130903080;
 			
 			// aapt resource value: 0x7f030029
 			public const int image_preview = 2130903081;
+			
+			// aapt resource value: 0x7f03006d
+			public const int ImagePreviewLayout = 2130903149;
 			
 			// aapt resource value: 0x7f03002a
 			public const int item_detail_pager = 2130903082;
@@ -1726,8 +2122,17 @@ namespace Zalreria {
 			// aapt resource value: 0x7f03002b
 			public const int ItemDetail = 2130903083;
 			
+			// aapt resource value: 0x7f03006e
+			public const int ItemDetailFragment = 2130903150;
+			
 			// aapt resource value: 0x7f03002c
 			public const int ItemDetailTest = 2130903084;
+			
+			// aapt resource value: 0x7f03006f
+			public const int LayoutItemAllTopic = 2130903151;
+			
+			// aapt resource value: 0x7f030070
+			public const int LayoutItemAllVideos = 2130903152;
 			
 			// aapt resource value: 0x7f03002d
 			public const int left_pane = 2130903085;
@@ -1748,7 +2153,7 @@ namespace Zalreria {
 			public const int loading_footer = 2130903090;
 			
 			// aapt resource value: 0x7f030033
-			public const int login = 2130903091;
+			public const int Login = 2130903091;
 			
 			// aapt resource value: 0x7f030034
 			public const int Main = 2130903092;
@@ -1785,6 +2190,9 @@ namespace Zalreria {
 			
 			// aapt resource value: 0x7f03003f
 			public const int newsDetail = 2130903103;
+			
+			// aapt resource value: 0x7f030071
+			public const int NewsFragment = 2130903153;
 			
 			// aapt resource value: 0x7f030040
 			public const int notification_media_action = 2130903104;
@@ -1834,17 +2242,38 @@ namespace Zalreria {
 			// aapt resource value: 0x7f03004f
 			public const int select_dialog_singlechoice_material = 2130903119;
 			
+			// aapt resource value: 0x7f030072
+			public const int select_topic_layout = 2130903154;
+			
 			// aapt resource value: 0x7f030050
 			public const int settings_layout = 2130903120;
 			
 			// aapt resource value: 0x7f030051
-			public const int signUp = 2130903121;
+			public const int signup = 2130903121;
 			
 			// aapt resource value: 0x7f030052
 			public const int slidingmenumain = 2130903122;
 			
 			// aapt resource value: 0x7f030053
 			public const int square_ad = 2130903123;
+			
+			// aapt resource value: 0x7f030073
+			public const int stream_item_ad = 2130903155;
+			
+			// aapt resource value: 0x7f030074
+			public const int stream_item_bottom = 2130903156;
+			
+			// aapt resource value: 0x7f030075
+			public const int stream_item_text = 2130903157;
+			
+			// aapt resource value: 0x7f030076
+			public const int stream_item_top = 2130903158;
+			
+			// aapt resource value: 0x7f030077
+			public const int sub_child_item = 2130903159;
+			
+			// aapt resource value: 0x7f030078
+			public const int sub_group_item = 2130903160;
 			
 			// aapt resource value: 0x7f030054
 			public const int sub_item = 2130903124;
@@ -1864,6 +2293,9 @@ namespace Zalreria {
 			// aapt resource value: 0x7f030059
 			public const int subs_topics_layout = 2130903129;
 			
+			// aapt resource value: 0x7f030079
+			public const int SubsTabHost = 2130903161;
+			
 			// aapt resource value: 0x7f03005a
 			public const int support_simple_spinner_dropdown_item = 2130903130;
 			
@@ -1873,14 +2305,23 @@ namespace Zalreria {
 			// aapt resource value: 0x7f03005c
 			public const int topic_layout = 2130903132;
 			
+			// aapt resource value: 0x7f03007a
+			public const int topics = 2130903162;
+			
 			// aapt resource value: 0x7f03005d
 			public const int topics_layout = 2130903133;
+			
+			// aapt resource value: 0x7f03007b
+			public const int videolayout = 2130903163;
 			
 			// aapt resource value: 0x7f03005e
 			public const int videoPlayer = 2130903134;
 			
 			// aapt resource value: 0x7f03005f
 			public const int videos_layout = 2130903135;
+			
+			// aapt resource value: 0x7f03007c
+			public const int WebBrowserLayout = 2130903164;
 			
 			// aapt resource value: 0x7f030060
 			public const int webview_layout = 2130903136;
@@ -1900,6 +2341,21 @@ namespace Zalreria {
 			// aapt resource value: 0x7f0f0001
 			public const int home_actions = 2131689473;
 			
+			// aapt resource value: 0x7f0f0003
+			public const int loginMenu = 2131689475;
+			
+			// aapt resource value: 0x7f0f0004
+			public const int main = 2131689476;
+			
+			// aapt resource value: 0x7f0f0005
+			public const int newsitem_menu = 2131689477;
+			
+			// aapt resource value: 0x7f0f0006
+			public const int popup = 2131689478;
+			
+			// aapt resource value: 0x7f0f0007
+			public const int settings = 2131689479;
+			
 			// aapt resource value: 0x7f0f0002
 			public const int sub_options_menu = 2131689474;
 			static Menu() {
@@ -1912,16 +2368,455 @@ namespace Zalreria {
 		
 		public partial class Raw {
 			
+			// aapt resource value: 0x7f060002
+			public const int DefaultSubs = 2131099650;
+			
 			// aapt resource value: 0x7f060000
 			public const int gtm_analytics = 2131099648;
 			
 			// aapt resource value: 0x7f060001
-			public const int Subscriptions = 2131099649;
+			public const int subscriptions = 2131099649;
 			static Raw() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 			
 			private Raw() {
+			}
+		}
+		
+		public partial class Style {
+			
+			// aapt resource value: 0x7f0a0158
+			public const int AppCompatAlertDialogStyle = 2131362136;
+			
+			// aapt resource value: 0x7f0a0159
+			public const int AppTheme = 2131362137;
+			
+			// aapt resource value: 0x7f0a015a
+			public const int DarkDialog = 2131362138;
+			
+			// aapt resource value: 0x7f0a015b
+			public const int MyAlertDialogStyles = 2131362139;
+			
+			// aapt resource value: 0x7f0a015c
+			public const int dialog = 2131362140;
+			static Style() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Style() {
+			}
+		}
+		
+		public partial class Styleable {
+			
+			// aapt resource value: { 0x7f010024,0x7f010026,0x7f010027,0x7f010028,0x7f010029,0x7f01002a,0x7f01002b,0x7f01002c,0x7f01002d,0x7f01002e,0x7f01002f,0x7f010030,0x7f010031,0x7f010032,0x7f010033,0x7f010034,0x7f010035,0x7f010036,0x7f010037,0x7f010038,0x7f010039,0x7f01003a,0x7f01003b,0x7f01003c,0x7f01003d,0x7f01003e,0x7f0100a0 }
+			public static int[] ActionBar = new int[] {
+				2130772004,
+				2130772006,
+				2130772007,
+				2130772008,
+				2130772009,
+				2130772010,
+				2130772011,
+				2130772012,
+				2130772013,
+				2130772014,
+				2130772015,
+				2130772016,
+				2130772017,
+				2130772018,
+				2130772019,
+				2130772020,
+				2130772021,
+				2130772022,
+				2130772023,
+				2130772024,
+				2130772025,
+				2130772026,
+				2130772027,
+				2130772028,
+				2130772029,
+				2130772030,
+				2130772128};
+			
+			// aapt resource value: { 0x010100b3 }
+			public static int[] ActionBarLayout = new int[] {
+				16842931};
+			
+			// aapt resource value: { 0x0101013f }
+			public static int[] ActionMenuItemView = new int[] {
+				16843071};
+			
+			// aapt resource value: {  }
+			public static int[] ActionMenuView = new int[0];
+			
+			// aapt resource value: { 0x7f010024,0x7f01002a,0x7f01002b,0x7f01002f,0x7f010031,0x7f01003f }
+			public static int[] ActionMode = new int[] {
+				2130772004,
+				2130772010,
+				2130772011,
+				2130772015,
+				2130772017,
+				2130772031};
+			
+			// aapt resource value: { 0x7f010040,0x7f010041 }
+			public static int[] ActivityChooserView = new int[] {
+				2130772032,
+				2130772033};
+			
+			// aapt resource value: { 0x010100f2,0x7f010042,0x7f010043,0x7f010044,0x7f010045,0x7f010046 }
+			public static int[] AlertDialog = new int[] {
+				16842994,
+				2130772034,
+				2130772035,
+				2130772036,
+				2130772037,
+				2130772038};
+			
+			// aapt resource value: { 0x01010034,0x7f010047 }
+			public static int[] AppCompatTextView = new int[] {
+				16842804,
+				2130772039};
+			
+			// aapt resource value: { 0x7f010048,0x7f010049,0x7f01004a,0x7f01004b,0x7f01004c,0x7f01004d,0x7f01004e,0x7f01004f }
+			public static int[] DrawerArrowToggle = new int[] {
+				2130772040,
+				2130772041,
+				2130772042,
+				2130772043,
+				2130772044,
+				2130772045,
+				2130772046,
+				2130772047};
+			
+			// aapt resource value: { 0x010100af,0x010100c4,0x01010126,0x01010127,0x01010128,0x7f01002e,0x7f010050,0x7f010051,0x7f010052 }
+			public static int[] LinearLayoutCompat = new int[] {
+				16842927,
+				16842948,
+				16843046,
+				16843047,
+				16843048,
+				2130772014,
+				2130772048,
+				2130772049,
+				2130772050};
+			
+			// aapt resource value: { 0x010100b3,0x010100f4,0x010100f5,0x01010181 }
+			public static int[] LinearLayoutCompat_Layout = new int[] {
+				16842931,
+				16842996,
+				16842997,
+				16843137};
+			
+			// aapt resource value: { 0x010102ac,0x010102ad }
+			public static int[] ListPopupWindow = new int[] {
+				16843436,
+				16843437};
+			
+			// aapt resource value: { 0x0101000e,0x010100d0,0x01010194,0x010101de,0x010101df,0x010101e0 }
+			public static int[] MenuGroup = new int[] {
+				16842766,
+				16842960,
+				16843156,
+				16843230,
+				16843231,
+				16843232};
+			
+			// aapt resource value: { 0x01010002,0x0101000e,0x010100d0,0x01010106,0x01010194,0x010101de,0x010101df,0x010101e1,0x010101e2,0x010101e3,0x010101e4,0x010101e5,0x0101026f,0x7f010053,0x7f010054,0x7f010055,0x7f010056 }
+			public static int[] MenuItem = new int[] {
+				16842754,
+				16842766,
+				16842960,
+				16843014,
+				16843156,
+				16843230,
+				16843231,
+				16843233,
+				16843234,
+				16843235,
+				16843236,
+				16843237,
+				16843375,
+				2130772051,
+				2130772052,
+				2130772053,
+				2130772054};
+			
+			// aapt resource value: { 0x010100ae,0x0101012c,0x0101012d,0x0101012e,0x0101012f,0x01010130,0x01010131,0x7f010057 }
+			public static int[] MenuView = new int[] {
+				16842926,
+				16843052,
+				16843053,
+				16843054,
+				16843055,
+				16843056,
+				16843057,
+				2130772055};
+			
+			// aapt resource value: { 0x7f010106,0x7f010107,0x7f010108,0x7f010109,0x7f01010a,0x7f01010b,0x7f01010c,0x7f01010d,0x7f01010e,0x7f01010f,0x7f010110,0x7f010111,0x7f010112,0x7f010113,0x7f010114,0x7f010115,0x7f010116 }
+			public static int[] PagerSlidingTabStrip = new int[] {
+				2130772230,
+				2130772231,
+				2130772232,
+				2130772233,
+				2130772234,
+				2130772235,
+				2130772236,
+				2130772237,
+				2130772238,
+				2130772239,
+				2130772240,
+				2130772241,
+				2130772242,
+				2130772243,
+				2130772244,
+				2130772245,
+				2130772246};
+			
+			// aapt resource value: { 0x01010176,0x7f010058 }
+			public static int[] PopupWindow = new int[] {
+				16843126,
+				2130772056};
+			
+			// aapt resource value: { 0x7f010059 }
+			public static int[] PopupWindowBackgroundState = new int[] {
+				2130772057};
+			
+			// aapt resource value: { 0x010100c4,0x7f010006,0x7f010007,0x7f010008,0x7f010009 }
+			public static int[] RecyclerView = new int[] {
+				16842948,
+				2130771974,
+				2130771975,
+				2130771976,
+				2130771977};
+			
+			// aapt resource value: { 0x010100da,0x0101011f,0x01010220,0x01010264,0x7f01005a,0x7f01005b,0x7f01005c,0x7f01005d,0x7f01005e,0x7f01005f,0x7f010060,0x7f010061,0x7f010062,0x7f010063,0x7f010064,0x7f010065,0x7f010066 }
+			public static int[] SearchView = new int[] {
+				16842970,
+				16843039,
+				16843296,
+				16843364,
+				2130772058,
+				2130772059,
+				2130772060,
+				2130772061,
+				2130772062,
+				2130772063,
+				2130772064,
+				2130772065,
+				2130772066,
+				2130772067,
+				2130772068,
+				2130772069,
+				2130772070};
+			
+			// aapt resource value: { 0x7f0100f8,0x7f0100f9,0x7f0100fa,0x7f0100fb,0x7f0100fc,0x7f0100fd,0x7f0100fe,0x7f0100ff,0x7f010100,0x7f010101,0x7f010102,0x7f010103,0x7f010104,0x7f010105 }
+			public static int[] SlidingMenu = new int[] {
+				2130772216,
+				2130772217,
+				2130772218,
+				2130772219,
+				2130772220,
+				2130772221,
+				2130772222,
+				2130772223,
+				2130772224,
+				2130772225,
+				2130772226,
+				2130772227,
+				2130772228,
+				2130772229};
+			
+			// aapt resource value: { 0x010100af,0x010100d4,0x01010175,0x01010176,0x01010262,0x010102ac,0x010102ad,0x7f010067,0x7f010068,0x7f010069,0x7f01006a }
+			public static int[] Spinner = new int[] {
+				16842927,
+				16842964,
+				16843125,
+				16843126,
+				16843362,
+				16843436,
+				16843437,
+				2130772071,
+				2130772072,
+				2130772073,
+				2130772074};
+			
+			// aapt resource value: { 0x01010124,0x01010125,0x01010142,0x7f01006b,0x7f01006c,0x7f01006d,0x7f01006e,0x7f01006f,0x7f010070,0x7f010071 }
+			public static int[] SwitchCompat = new int[] {
+				16843044,
+				16843045,
+				16843074,
+				2130772075,
+				2130772076,
+				2130772077,
+				2130772078,
+				2130772079,
+				2130772080,
+				2130772081};
+			
+			// aapt resource value: { 0x01010095,0x01010096,0x01010097,0x01010098,0x7f010047 }
+			public static int[] TextAppearance = new int[] {
+				16842901,
+				16842902,
+				16842903,
+				16842904,
+				2130772039};
+			
+			// aapt resource value: { 0x01010057,0x010100ae,0x7f010072,0x7f010073,0x7f010074,0x7f010075,0x7f010076,0x7f010077,0x7f010078,0x7f010079,0x7f01007a,0x7f01007b,0x7f01007c,0x7f01007d,0x7f01007e,0x7f01007f,0x7f010080,0x7f010081,0x7f010082,0x7f010083,0x7f010084,0x7f010085,0x7f010086,0x7f010087,0x7f010088,0x7f010089,0x7f01008a,0x7f01008b,0x7f01008c,0x7f01008d,0x7f01008e,0x7f01008f,0x7f010090,0x7f010091,0x7f010092,0x7f010093,0x7f010094,0x7f010095,0x7f010096,0x7f010097,0x7f010098,0x7f010099,0x7f01009a,0x7f01009b,0x7f01009c,0x7f01009d,0x7f01009e,0x7f01009f,0x7f0100a0,0x7f0100a1,0x7f0100a2,0x7f0100a3,0x7f0100a4,0x7f0100a5,0x7f0100a6,0x7f0100a7,0x7f0100a8,0x7f0100a9,0x7f0100aa,0x7f0100ab,0x7f0100ac,0x7f0100ad,0x7f0100ae,0x7f0100af,0x7f0100b0,0x7f0100b1,0x7f0100b2,0x7f0100b3,0x7f0100b4,0x7f0100b5,0x7f0100b6,0x7f0100b7,0x7f0100b8,0x7f0100b9,0x7f0100ba,0x7f0100bb,0x7f0100bc,0x7f0100bd,0x7f0100be,0x7f0100bf,0x7f0100c0,0x7f0100c1,0x7f0100c2,0x7f0100c3,0x7f0100c4,0x7f0100c5,0x7f0100c6,0x7f0100c7,0x7f0100c8,0x7f0100c9,0x7f0100ca,0x7f0100cb,0x7f0100cc,0x7f0100cd,0x7f0100ce,0x7f0100cf,0x7f0100d0,0x7f0100d1,0x7f0100d2,0x7f0100d3,0x7f0100d4,0x7f0100d5,0x7f0100d6,0x7f0100d7,0x7f0100d8,0x7f0100d9,0x7f0100da }
+			public static int[] Theme = new int[] {
+				16842839,
+				16842926,
+				2130772082,
+				2130772083,
+				2130772084,
+				2130772085,
+				2130772086,
+				2130772087,
+				2130772088,
+				2130772089,
+				2130772090,
+				2130772091,
+				2130772092,
+				2130772093,
+				2130772094,
+				2130772095,
+				2130772096,
+				2130772097,
+				2130772098,
+				2130772099,
+				2130772100,
+				2130772101,
+				2130772102,
+				2130772103,
+				2130772104,
+				2130772105,
+				2130772106,
+				2130772107,
+				2130772108,
+				2130772109,
+				2130772110,
+				2130772111,
+				2130772112,
+				2130772113,
+				2130772114,
+				2130772115,
+				2130772116,
+				2130772117,
+				2130772118,
+				2130772119,
+				2130772120,
+				2130772121,
+				2130772122,
+				2130772123,
+				2130772124,
+				2130772125,
+				2130772126,
+				2130772127,
+				2130772128,
+				2130772129,
+				2130772130,
+				2130772131,
+				2130772132,
+				2130772133,
+				2130772134,
+				2130772135,
+				2130772136,
+				2130772137,
+				2130772138,
+				2130772139,
+				2130772140,
+				2130772141,
+				2130772142,
+				2130772143,
+				2130772144,
+				2130772145,
+				2130772146,
+				2130772147,
+				2130772148,
+				2130772149,
+				2130772150,
+				2130772151,
+				2130772152,
+				2130772153,
+				2130772154,
+				2130772155,
+				2130772156,
+				2130772157,
+				2130772158,
+				2130772159,
+				2130772160,
+				2130772161,
+				2130772162,
+				2130772163,
+				2130772164,
+				2130772165,
+				2130772166,
+				2130772167,
+				2130772168,
+				2130772169,
+				2130772170,
+				2130772171,
+				2130772172,
+				2130772173,
+				2130772174,
+				2130772175,
+				2130772176,
+				2130772177,
+				2130772178,
+				2130772179,
+				2130772180,
+				2130772181,
+				2130772182,
+				2130772183,
+				2130772184,
+				2130772185,
+				2130772186};
+			
+			// aapt resource value: { 0x010100af,0x01010140,0x7f010026,0x7f010029,0x7f010039,0x7f01003a,0x7f01003b,0x7f01003c,0x7f01003e,0x7f0100db,0x7f0100dc,0x7f0100dd,0x7f0100de,0x7f0100df,0x7f0100e0,0x7f0100e1,0x7f0100e2,0x7f0100e3,0x7f0100e4,0x7f0100e5,0x7f0100e6 }
+			public static int[] Toolbar = new int[] {
+				16842927,
+				16843072,
+				2130772006,
+				2130772009,
+				2130772025,
+				2130772026,
+				2130772027,
+				2130772028,
+				2130772030,
+				2130772187,
+				2130772188,
+				2130772189,
+				2130772190,
+				2130772191,
+				2130772192,
+				2130772193,
+				2130772194,
+				2130772195,
+				2130772196,
+				2130772197,
+				2130772198};
+			
+			// aapt resource value: { 0x01010000,0x010100da,0x7f0100e7,0x7f0100e8,0x7f0100e9,0x7f0100ea,0x7f0100eb }
+			public static int[] View = new int[] {
+				16842752,
+				16842970,
+				2130772199,
+				2130772200,
+				2130772201,
+				2130772202,
+				2130772203};
+			
+			// aapt resource value: { 0x010100d0,0x010100f2,0x010100f3 }
+			public static int[] ViewStubCompat = new int[] {
+				16842960,
+				16842994,
+				16842995};
+			static Styleable() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Styleable() {
 			}
 		}
 	}
