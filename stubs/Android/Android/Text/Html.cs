@@ -13,9 +13,14 @@ namespace Android.Text {
 		{
 			var doc = new HtmlDocument ();
 			doc.LoadHtml (source ?? "");
+			return new Spanned (TextOf (doc.DocumentNode, imageGetter));
+		}
+
+		internal static string TextOf (HtmlNode node, IImageGetter imageGetter)
+		{
 			var text = new StringBuilder ();
-			Append (doc.DocumentNode, text, imageGetter);
-			return new Spanned (Regex.Replace (text.ToString (), "\n{3,}", "\n\n").Trim ());
+			Append (node, text, imageGetter);
+			return Regex.Replace (text.ToString (), " *\n[\n ]*\n *", "\n\n").Trim ();
 		}
 
 		static void Append (HtmlNode node, StringBuilder text, IImageGetter imageGetter)

@@ -101,9 +101,7 @@ namespace Android.Webkit {
 			var doc = Document ();
 			if (doc == null)
 				return Url;
-			foreach (var node in doc.DocumentNode.Descendants ().Where (n => n.Name == "script" || n.Name == "style").ToList ())
-				node.Remove ();
-			var text = string.Join (" ", HtmlEntity.DeEntitize (doc.DocumentNode.InnerText).Split ((char []) null, StringSplitOptions.RemoveEmptyEntries));
+			var text = string.Join (" ", Android.Text.Html.TextOf (doc.DocumentNode, null).Split ((char []) null, StringSplitOptions.RemoveEmptyEntries));
 			var links = doc.DocumentNode.Descendants ("a").Select (a => a.GetAttributeValue ("href", null)).Where (h => h != null).ToList ();
 			var images = doc.DocumentNode.Descendants ("img").Select (i => i.GetAttributeValue ("src", null)).Where (s => s != null).ToList ();
 			var state = text;

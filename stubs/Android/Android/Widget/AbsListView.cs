@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using Android.Content;
 using Android.Graphics.Drawables;
+using Android.OS;
 using Android.Runtime;
 using Android.Util;
 using Android.Views;
@@ -12,7 +13,7 @@ namespace Android.Widget {
 	[Register ("android/widget/AbsListView", DoNotGenerateAcw = true)]
 	public abstract partial class AbsListView : AdapterView {
 		IListAdapter adapter;
-		readonly List<int> viewTypes = new List<int> ();
+		readonly List<(int type, View view)> items = new List<(int, View)> ();
 		readonly SparseBooleanArray checkedItems = new SparseBooleanArray ();
 		bool populatePosted;
 
@@ -49,6 +50,14 @@ namespace Android.Widget {
 
 		public void SmoothScrollToPosition (int position) => FirstVisiblePosition = position;
 
+		public IParcelable OnSaveInstanceState () => new ListState { Position = FirstVisiblePosition };
+
+		public void OnRestoreInstanceState (IParcelable state)
+		{
+			if (state is ListState saved)
+				FirstVisiblePosition = saved.Position;
+		}
+
 		// The adapter changed: lay the items out again on the main thread, as the next layout pass would.
 		void PostPopulate ()
 		{
@@ -58,17 +67,17 @@ namespace Android.Widget {
 			AndroidDevice.MainThread.Post (Populate);
 		}
 
-		internal void Populate ()
+		void Populate ()
 		{
 			populatePosted = false;
 			var scrap = new Dictionary<int, Queue<View>> ();
-			for (int i = 0; i < children.Count; i++) {
-				if (!scrap.TryGetValue (viewTypes [i], out var views))
-					scrap [viewTypes [i]] = views = new Queue<View> ();
-				views.Enqueue (children [i]);
+			foreach (var (type, view) in items) {
+				if (!scrap.TryGetValue (type, out var views))
+					scrap [type] = views = new Queue<View> ();
+				views.Enqueue (view);
 			}
 			RemoveAllViews ();
-			viewTypes.Clear ();
+			items.Clear ();
 			if (adapter == null)
 				return;
 			int count = adapter.Count;
@@ -76,9 +85,13 @@ namespace Android.Widget {
 				int type = adapter.GetItemViewType (position);
 				View convertView = scrap.TryGetValue (type, out var views) && views.Count > 0 ? views.Dequeue () : null;
 				var view = adapter.GetView (position, convertView, this);
-				viewTypes.Add (type);
+				items.Add ((type, view));
 				AddView (view);
 			}
+		}
+
+		sealed class ListState : Java.Lang.Object, IParcelable {
+			internal int Position;
 		}
 	}
 
