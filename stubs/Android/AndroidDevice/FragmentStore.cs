@@ -12,7 +12,7 @@ namespace AndroidDevice {
 		const string Key = "android:fragments";
 		readonly Activity activity;
 		internal readonly List<FragmentBase> Added = new List<FragmentBase> ();
-		readonly List<FragmentBase> restored = new List<FragmentBase> ();
+		readonly List<SavedFragment> restored = new List<SavedFragment> ();
 		readonly List<Action> pending = new List<Action> ();
 		int state;   // 0 activity being created, 1 activity created and started, 2 resumed
 
@@ -138,6 +138,7 @@ namespace AndroidDevice {
 			foreach (var f in Added.ToList ()) {
 				if (configChange && f.RetainInstance) {
 					Detach (f);
+					f.Host = null;
 				} else {
 					f.OnDestroy ();
 					f.Removed = true;
@@ -148,7 +149,7 @@ namespace AndroidDevice {
 		}
 
 		sealed class SavedFragment {
-			internal FragmentBase Fragment;
+			internal FragmentBase Fragment, Instance;
 			internal Bundle State;
 		}
 
@@ -163,30 +164,33 @@ namespace AndroidDevice {
 			outState.Map [Key] = list;
 		}
 
-		// Recreated after a configuration change: retained fragments come back as they are, others as new instances with their
-		// arguments and saved state. Those that had a container are added again; a pager's pages wait for their adapter.
+		// Recreated after a configuration change: the fragments that had a container (or were dialogs) are added again;
+		// a pager's pages wait for their adapter or GetFragment.
 		internal void Restore (Bundle savedState)
 		{
 			if (savedState == null || !savedState.Map.TryGetValue (Key, out var o))
 				return;
-			foreach (var s in (List<SavedFragment>) o) {
-				var old = s.Fragment;
-				var f = old.RetainInstance ? old : (FragmentBase) Activator.CreateInstance (old.GetType ());
-				if (f != old) {
-					f.Arguments = old.Arguments;
-					f.Created = false;
-				}
-				f.Saved = s.State;
-				f.IsResumed = false;
-				restored.Add (f);
-				if (!old.Page)
-					Add (f, old.ContainerId, null, false);
-			}
+			restored.AddRange ((List<SavedFragment>) o);
+			foreach (var s in restored.Where (s => !s.Fragment.Page))
+				Add (Revive (s), s.Fragment.ContainerId, null, false);
+		}
+
+		// A saved fragment back: a retained one as it is, another as a new instance with its arguments and saved state.
+		static FragmentBase Revive (SavedFragment s)
+		{
+			if (s.Instance != null)
+				return s.Instance;
+			var old = s.Fragment;
+			var f = old.RetainInstance ? old : (FragmentBase) Activator.CreateInstance (old.GetType ());
+			if (f != old)
+				f.Arguments = old.Arguments;
+			f.Saved = s.State;
+			return s.Instance = f;
 		}
 
 		internal void PutFragment (Bundle bundle, string key, FragmentBase f) => bundle.Map [key] = Added.IndexOf (f);
 
-		internal FragmentBase GetFragment (Bundle bundle, string key) => bundle.Map.TryGetValue (key, out var i) && (int) i >= 0 && (int) i < restored.Count ? restored [(int) i] : null;
+		internal FragmentBase GetFragment (Bundle bundle, string key) => bundle.Map.TryGetValue (key, out var i) && (int) i >= 0 && (int) i < restored.Count ? Revive (restored [(int) i]) : null;
 
 		internal FragmentBase FindById (int id) => Added.LastOrDefault (f => f.ContainerId == id);
 	}

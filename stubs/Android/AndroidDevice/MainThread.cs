@@ -110,7 +110,8 @@ namespace AndroidDevice {
 			public override void OperationCompleted ()
 			{
 				lock (gate) {
-					pending--;
+					if (pending > 0)
+						pending--;
 					Monitor.PulseAll (gate);
 				}
 			}

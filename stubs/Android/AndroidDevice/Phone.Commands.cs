@@ -50,12 +50,12 @@ namespace AndroidDevice {
 			case "longpress":
 				var pressed = Need (args [1]);
 				if (args.Length > 2)
-					Call (pressed, "LongPress", args [2]);
+					((Android.Webkit.WebView) pressed).LongPress (args [2]);
 				else
 					pressed.PerformLongClick ();
 				break;
 			case "link":
-				Call (Need (args [1]), "TapLink", args [2]);
+				((Android.Webkit.WebView) Need (args [1])).TapLink (args [2]);
 				break;
 			case "menu":
 				Menu (Rest (1));
@@ -65,7 +65,10 @@ namespace AndroidDevice {
 				pager.GetType ().GetProperty ("CurrentItem").SetValue (pager, N (1));
 				break;
 			case "refresh":
-				Call (Need (args [1]), "Pull");
+				var pulled = Need (args [1]);
+				while (!(pulled is Android.Support.V4.Widget.SwipeRefreshLayout))
+					pulled = pulled.Parent ?? throw new ArgumentException (args [1] + " is not in a SwipeRefreshLayout");
+				((Android.Support.V4.Widget.SwipeRefreshLayout) pulled).Pull ();
 				break;
 			case "scroll":
 				var scrolled = Need (args [1]);
@@ -171,10 +174,9 @@ namespace AndroidDevice {
 			if (v.Visibility != ViewStates.Visible)
 				yield break;
 			yield return v;
-			if (v is ViewGroup g)
-				for (int i = 0; i < g.ChildCount; i++)
-					foreach (var c in Walk (g.GetChildAt (i)))
-						yield return c;
+			foreach (var child in ScreenPrinter.Children (v))
+				foreach (var c in Walk (child))
+					yield return c;
 		}
 
 		// The visible view with that id name, or else showing that text.
