@@ -1,0 +1,66 @@
+// Stand-in for Facebook Audience Network native ads (Xamarin.Facebook.Ads): LoadAd delivers a loaded ad with plain text fields to its listener, on the main thread.
+using System;
+using Android.Content;
+using Android.Runtime;
+using Android.Util;
+using Android.Views;
+
+namespace Xamarin.Facebook.Ads {
+
+	public partial interface IAd : IJavaObject {
+	}
+
+	public partial interface IAdListener : IJavaObject {
+		void OnAdLoaded (IAd ad);
+		void OnAdClicked (IAd ad);
+		void OnError (IAd ad, AdError error);
+	}
+
+	public partial class AdError : Java.Lang.Object {
+	}
+
+	public partial class NativeAd : Java.Lang.Object, IAd {
+		static int loaded;
+		readonly string placementId;
+		IAdListener listener;
+
+		public NativeAd (Context context, string placementId) { this.placementId = placementId; }
+
+		public string AdTitle { get; private set; }
+		public string AdBody { get; private set; }
+		public string AdCallToAction { get; private set; }
+		public string AdSocialContext { get; private set; }
+
+		public void SetAdListener (IAdListener adListener) => listener = adListener;
+
+		public void LoadAd (Java.Util.EnumSet mediaCacheFlags)
+		{
+			AndroidDevice.MainThread.Post (() => {
+				int n = ++loaded;
+				AdTitle = "Sample ad " + n;
+				AdBody = "Ad " + n + " for placement " + placementId;
+				AdCallToAction = "Learn more";
+				AdSocialContext = "Sponsored";
+				listener?.OnAdLoaded (this);
+			});
+		}
+
+		public sealed partial class MediaCacheFlag : Java.Lang.Enum {
+			MediaCacheFlag () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer) { }
+
+			public static MediaCacheFlag Image { get; } = new MediaCacheFlag ();
+		}
+	}
+
+	[Register ("com/facebook/ads/MediaView", DoNotGenerateAcw = true)]
+	public partial class MediaView : ViewGroup {
+		NativeAd ad;
+
+		protected MediaView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+		public MediaView (Context context, IAttributeSet attrs) : base (context, attrs) { }
+
+		public virtual void SetNativeAd (NativeAd nativeAd) => ad = nativeAd;
+
+		protected internal override string ScreenState () => ad == null ? base.ScreenState () : "ad media: " + ad.AdTitle;
+	}
+}
