@@ -34,8 +34,8 @@ namespace AndroidDevice {
 				break;
 			case "type":
 				var field = Need (args [1]);
-				if (field.GetType ().GetMethod ("SetQuery") is MethodInfo setQuery)
-					setQuery.Invoke (field, new object [] { Rest (2), false });
+				if (field is Android.Support.V7.Widget.SearchView search)
+					search.SetQuery (Rest (2), false);
 				else
 					((TextView) field).Text = Rest (2);
 				break;
@@ -61,8 +61,8 @@ namespace AndroidDevice {
 				Menu (Rest (1));
 				break;
 			case "page":
-				var pager = All ().FirstOrDefault (v => v.GetType ().GetProperty ("CurrentItem") != null) ?? throw new ArgumentException ("no pager on screen");
-				pager.GetType ().GetProperty ("CurrentItem").SetValue (pager, N (1));
+				var pager = All ().OfType<Android.Support.V4.View.ViewPager> ().FirstOrDefault () ?? throw new ArgumentException ("no pager on screen");
+				pager.CurrentItem = N (1);
 				break;
 			case "refresh":
 				var pulled = Need (args [1]);
@@ -145,8 +145,8 @@ namespace AndroidDevice {
 			List<object> overlays;
 			lock (Overlays)
 				overlays = Overlays.ToList ();
-			foreach (var o in Enumerable.Reverse (overlays))
-				if (Method (o, "Pick") != null && (bool) Call (o, "Pick", what))
+			foreach (var popup in Enumerable.Reverse (overlays).OfType<Android.Support.V7.Widget.PopupMenu> ())
+				if (popup.Pick (what))
 					return;
 			var a = CurrentActivity;
 			int id = Table.Id ("Id", what);

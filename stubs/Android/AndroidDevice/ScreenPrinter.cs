@@ -35,8 +35,8 @@ namespace AndroidDevice {
 		// A group's children on screen: a pager shows only its current page.
 		internal static IEnumerable<View> Children (View view)
 		{
-			if (view.GetType ().GetProperty ("CurrentPage", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic) is System.Reflection.PropertyInfo page) {
-				if (page.GetValue (view) is View current)
+			if (view is Android.Support.V4.View.ViewPager pager) {
+				if (pager.CurrentPage is View current)
 					yield return current;
 			} else if (view is ViewGroup group)
 				for (int i = 0; i < group.ChildCount; i++)
@@ -58,7 +58,7 @@ namespace AndroidDevice {
 		int sentShown;
 
 		// The screen: the activity's class and title, its options menu, its views; then dialogs, messages, intents sent to other
-		// apps and analytics hits since the last screen. Messages (toasts, snackbars: neither dialogs nor menus) show once.
+		// apps and analytics hits since the last screen. Messages (toasts, snackbars) show once.
 		public string Screen ()
 		{
 			string text = null;
@@ -82,7 +82,7 @@ namespace AndroidDevice {
 			lock (Overlays) {
 				foreach (var o in Overlays.ToList ()) {
 					s.Append (ScreenPrinter.Overlay (o)).Append ('\n');
-					if (!(o is Dialog) && o.GetType ().GetMethod ("Pick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public) == null)
+					if (!(o is Dialog || o is Android.Support.V7.Widget.PopupMenu))
 						Overlays.Remove (o);
 				}
 			}

@@ -26,6 +26,7 @@ namespace Android.Content {
 
 		public Intent PutExtra (string name, string value) { extras.PutString (name, value); return this; }
 		public Intent PutExtra (string name, IParcelable value) { extras.PutParcelable (name, value); return this; }
+		public Intent PutExtra (string name, bool value) { extras.PutBoolean (name, value); return this; }
 		public string GetStringExtra (string name) => extras.Map.TryGetValue (name, out var v) ? v as string : null;
 		public int GetIntExtra (string name, int defaultValue) => extras.Map.TryGetValue (name, out var v) && v is int i ? i : defaultValue;
 
