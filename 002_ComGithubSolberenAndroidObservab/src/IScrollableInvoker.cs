@@ -2,8 +2,6 @@ using System;
 using Android.Runtime;
 using Android.Views;
 
-using Java.Interop;
-
 namespace Com.Github.Solberen.Android.Observablescrollview {
 
 

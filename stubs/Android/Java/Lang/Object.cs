@@ -4,7 +4,7 @@ using Android.Runtime;
 
 namespace Java.Lang {
 
-	public class Object : IJavaObject, IDisposable {
+	public partial class Object : IJavaObject, IDisposable {
 		IntPtr handle;
 
 		public Object ()
@@ -19,12 +19,20 @@ namespace Java.Lang {
 
 		public IntPtr Handle => handle;
 
+		// A zero handle stays zero (the generated constructors then create the Java object); JNI gives such an object a
+		// slot of its own when it first needs one (EnsureHandle).
 		protected void SetHandle (IntPtr value, JniHandleOwnership transfer)
 		{
-			if (value == IntPtr.Zero)
-				value = Handles.Add (this);
 			handle = value;
-			Peers.Bind (value, this);
+			if (value != IntPtr.Zero)
+				Handles.Bind (value, this);
+		}
+
+		internal IntPtr EnsureHandle ()
+		{
+			if (handle == IntPtr.Zero)
+				handle = Handles.Add (this);
+			return handle;
 		}
 
 		protected virtual IntPtr ThresholdClass => IntPtr.Zero;
@@ -41,7 +49,7 @@ namespace Java.Lang {
 			return Peers.Get<T> (handle);
 		}
 
-		public T JavaCast<T> () where T : class, IJavaObject => Peers.Get<T> (handle);
+		public T JavaCast<T> () where T : class, IJavaObject => Extensions.JavaCast<T> (this);
 
 		public void Dispose ()
 		{
@@ -53,15 +61,18 @@ namespace Java.Lang {
 		{
 		}
 
+		// Java's toString: a wrapper of a Java-side object says what that object says.
+		public override string ToString () => Handles.Get (handle) is object target && target is not Object ? target.ToString () : base.ToString ();
+
 		public static implicit operator Object (string value) => value == null ? null : new String (value);
 
 		public static explicit operator string (Object value) => value?.ToString ();
 	}
 
-	public interface ICharSequence : IJavaObject {
+	public partial interface ICharSequence : IJavaObject {
 	}
 
-	public sealed class String : Object, ICharSequence {
+	public sealed partial class String : Object, ICharSequence {
 		readonly string value;
 
 		public String (string value) { this.value = value; }
