@@ -39,10 +39,10 @@ namespace Android.Graphics {
 	}
 
 	public static partial class BitmapFactory {
-		public static Bitmap DecodeStream (Stream stream) => Decode (SKBitmap.Decode (stream), (stream as FileStream)?.Name);
-		public static Bitmap DecodeFile (string pathName) => Decode (SKBitmap.Decode (pathName), pathName);
-		public static Bitmap DecodeByteArray (byte [] data, int offset, int length) => Decode (SKBitmap.Decode (new System.ReadOnlySpan<byte> (data, offset, length)), null);
-
-		static Bitmap Decode (SKBitmap pixels, string source) => pixels == null ? null : new Bitmap (pixels, source);
+		public static Bitmap DecodeByteArray (byte [] data, int offset, int length)
+		{
+			var pixels = SKBitmap.Decode (new System.ReadOnlySpan<byte> (data, offset, length));
+			return pixels == null ? null : new Bitmap (pixels, null);
+		}
 	}
 }

@@ -9,7 +9,7 @@ namespace Android.Graphics {
 		public override string ToString () => AssetPath;
 	}
 
-	public enum TypefaceStyle { Normal = 0, Bold = 1 }
+	public enum TypefaceStyle { Bold = 1 }
 
 	public partial class Paint : Java.Lang.Object {
 	}

@@ -6,9 +6,5 @@ namespace Android.Util {
 		internal const float Dens = 2f;
 
 		public int DensityDpi => 320;
-		public float Density => Dens;
-		public float ScaledDensity => Dens;
-		public int WidthPixels => DisplayWidth;
-		public int HeightPixels => DisplayHeight;
 	}
 }

@@ -9,8 +9,8 @@ namespace Android.Util {
 		public int Size () => map.Count;
 		public int KeyAt (int index) => map.Keys [index];
 		public int IndexOfValue (bool value) => map.Values.IndexOf (value);
-		public bool Get (int key) => map.TryGetValue (key, out var value) && value;
-		public void Put (int key, bool value) => map [key] = value;
+		internal bool Get (int key) => map.TryGetValue (key, out var value) && value;
+		internal void Put (int key, bool value) => map [key] = value;
 		internal void Clear () => map.Clear ();
 	}
 }

@@ -7,8 +7,7 @@ namespace Android.Util {
 		public static float ApplyDimension (ComplexUnitType unit, float value, DisplayMetrics metrics)
 		{
 			switch (unit) {
-			case ComplexUnitType.Dip: return value * metrics.Density;
-			case ComplexUnitType.Sp: return value * metrics.ScaledDensity;
+			case ComplexUnitType.Dip: case ComplexUnitType.Sp: return value * DisplayMetrics.Dens;
 			default: return value;
 			}
 		}

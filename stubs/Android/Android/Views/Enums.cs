@@ -3,12 +3,12 @@ namespace Android.Views {
 
 	public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
 
-	public enum LayerType { None = 0, Software = 1, Hardware = 2 }
+	public enum LayerType { Software = 1, Hardware = 2 }
 
 	[System.Flags]
-	public enum SystemUiFlags { Visible = 0, Immersive = 2048 }
+	public enum SystemUiFlags { Immersive = 2048 }
 
-	public enum StatusBarVisibility { Visible = 0 }
+	public enum StatusBarVisibility { }
 
 	public enum WindowFeatures { NoTitle = 1 }
 

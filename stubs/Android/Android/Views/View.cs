@@ -24,10 +24,10 @@ namespace Android.Views {
 		public Java.Lang.Object Tag { get; set; }
 		public float Alpha { get; set; } = 1;
 		public float TranslationY { get; set; }
-		public int ScrollY { get; private set; }
 		public ViewGroup.LayoutParams LayoutParameters { get; set; }
 		public StatusBarVisibility SystemUiVisibility { get; set; }
 		internal LayerType layerType;
+		internal int ScrollY;
 
 		public event EventHandler Click;
 		public event EventHandler<LongClickEventArgs> LongClick;
@@ -36,15 +36,12 @@ namespace Android.Views {
 
 		public bool PerformClick ()
 		{
-			Clicked ();
 			if (clickListener == null && Click == null)
 				return false;
 			clickListener?.OnClick (this);
 			Click?.Invoke (this, EventArgs.Empty);
 			return true;
 		}
-
-		internal virtual void Clicked () { }
 
 		// A long press: the LongClick handlers first; when none handles it, the context menu registered for this view.
 		public bool PerformLongClick ()
@@ -70,9 +67,6 @@ namespace Android.Views {
 
 		public ViewTreeObserver ViewTreeObserver => observer ??= new ViewTreeObserver ();
 
-		public bool Post (Action action) { AndroidDevice.MainThread.Post (action); return true; }
-		public bool PostDelayed (Action action, long delayMillis) => Post (action);
-
 		public void SetBackgroundColor (Android.Graphics.Color color) => background = color;
 		public void SetBackgroundResource (int resid) => background = resid;
 		public void SetPadding (int left, int top, int right, int bottom) => padding = new [] { left, top, right, bottom };
@@ -81,7 +75,6 @@ namespace Android.Views {
 
 		public int Width { get { Measure (); return measuredWidth; } }
 		public int Height { get { Measure (); return measuredHeight; } }
-		public int MeasuredHeight => Height;
 
 		void Measure ()
 		{

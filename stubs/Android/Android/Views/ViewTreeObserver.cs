@@ -1,18 +1,11 @@
 // Stand-in for android.view.ViewTreeObserver: tells its global layout listeners, on the main thread, when the view is laid out.
-using System;
 using System.Collections.Generic;
 
 namespace Android.Views {
 
 	public partial class ViewTreeObserver : Java.Lang.Object {
 		readonly List<IOnGlobalLayoutListener> listeners = new List<IOnGlobalLayoutListener> ();
-		EventHandler globalLayout;
 		bool scheduled;
-
-		public event EventHandler GlobalLayout {
-			add { globalLayout += value; Schedule (); }
-			remove { globalLayout -= value; }
-		}
 
 		public void AddOnGlobalLayoutListener (IOnGlobalLayoutListener listener)
 		{
@@ -35,7 +28,6 @@ namespace Android.Views {
 			scheduled = false;
 			foreach (var listener in listeners.ToArray ())
 				listener.OnGlobalLayout ();
-			globalLayout?.Invoke (this, EventArgs.Empty);
 		}
 
 		public interface IOnGlobalLayoutListener : Android.Runtime.IJavaObject {

@@ -124,5 +124,5 @@ namespace Android.Webkit {
 		}
 	}
 
-	public enum HitTestResult { UnknownType = 0, ImageType = 5, SrcAnchorType = 7, SrcImageAnchorType = 8 }
+	public enum HitTestResult { ImageType = 5, SrcAnchorType = 7, SrcImageAnchorType = 8 }
 }

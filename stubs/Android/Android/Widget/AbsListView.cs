@@ -36,11 +36,11 @@ namespace Android.Widget {
 
 		public Drawable Selector { get; set; }
 		public ChoiceMode ChoiceMode { get; set; }
-		public int FirstVisiblePosition { get; private set; }
+		internal int FirstVisiblePosition;
 
 		public SparseBooleanArray CheckedItemPositions => ChoiceMode == ChoiceMode.None ? null : checkedItems;
 		public bool IsItemChecked (int position) => checkedItems.Get (position);
-		public void SetItemChecked (int position, bool value) => checkedItems.Put (position, value);
+		internal void SetItemChecked (int position, bool value) => checkedItems.Put (position, value);
 
 		internal override void ItemTapped (int position)
 		{
@@ -95,5 +95,5 @@ namespace Android.Widget {
 		}
 	}
 
-	public enum ChoiceMode { None = 0, Single = 1, Multiple = 2 }
+	public enum ChoiceMode { None = 0, Multiple = 2 }
 }

@@ -1,4 +1,4 @@
-// Stand-in for android.widget.LinearLayout and RelativeLayout: plain groups of child views.
+// Stand-in for android.widget.LinearLayout: a plain group of child views.
 using System;
 using Android.Content;
 using Android.Runtime;
@@ -12,12 +12,5 @@ namespace Android.Widget {
 		public LinearLayout (Context context) : base (context) { }
 		public LinearLayout (Context context, IAttributeSet attrs) : base (context, attrs) { }
 		protected LinearLayout (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
-	}
-
-	[Register ("android/widget/RelativeLayout", DoNotGenerateAcw = true)]
-	public partial class RelativeLayout : ViewGroup {
-		public RelativeLayout (Context context) : base (context) { }
-		public RelativeLayout (Context context, IAttributeSet attrs) : base (context, attrs) { }
-		protected RelativeLayout (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
 }

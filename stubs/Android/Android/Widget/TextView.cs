@@ -1,9 +1,8 @@
-// Stand-in for android.widget.TextView, EditText, Button, CompoundButton and CheckBox: text (plain or formatted), its look, and text change events.
+// Stand-in for android.widget.TextView, EditText and Button: text (plain or formatted) and its look.
 using System;
 using Android.Content;
 using Android.Graphics;
 using Android.Runtime;
-using Android.Text;
 using Android.Util;
 using Java.Lang;
 
@@ -17,9 +16,6 @@ namespace Android.Widget {
 		public TextView (Context context, IAttributeSet attrs) : base (context, attrs) { }
 		protected TextView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
-		public event EventHandler<TextChangedEventArgs> TextChanged;
-		public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
-
 		public string Text {
 			get => text?.ToString () ?? "";
 			set => TextFormatted = value == null ? null : new Java.Lang.String (value);
@@ -27,12 +23,7 @@ namespace Android.Widget {
 
 		public ICharSequence TextFormatted {
 			get => text;
-			set {
-				int before = Text.Length;
-				text = value;
-				TextChanged?.Invoke (this, new TextChangedEventArgs (Text, 0, before, Text.Length));
-				AfterTextChanged?.Invoke (this, new AfterTextChangedEventArgs ());
-			}
+			set => text = value;
 		}
 
 		public string Hint { get; set; }
@@ -72,25 +63,5 @@ namespace Android.Widget {
 		public Button (Context context) : base (context) { }
 		public Button (Context context, IAttributeSet attrs) : base (context, attrs) { }
 		protected Button (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
-	}
-
-	[Register ("android/widget/CompoundButton", DoNotGenerateAcw = true)]
-	public abstract partial class CompoundButton : Button {
-		protected CompoundButton (Context context) : base (context) { }
-		protected CompoundButton (Context context, IAttributeSet attrs) : base (context, attrs) { }
-		protected CompoundButton (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
-
-		public bool Checked { get; set; }
-
-		internal override void Clicked () => Checked = !Checked;
-
-		protected internal override string ScreenState () => Join ((Checked ? "[x] " : "[ ] ") + Text, Enabled ? null : "disabled");
-	}
-
-	[Register ("android/widget/CheckBox", DoNotGenerateAcw = true)]
-	public partial class CheckBox : CompoundButton {
-		public CheckBox (Context context) : base (context) { }
-		public CheckBox (Context context, IAttributeSet attrs) : base (context, attrs) { }
-		protected CheckBox (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
 }

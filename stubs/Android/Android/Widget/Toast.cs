@@ -19,5 +19,5 @@ namespace Android.Widget {
 		public override string ToString () => "Toast: " + text;
 	}
 
-	public enum ToastLength { Short = 0, Long = 1 }
+	public enum ToastLength { Long = 1 }
 }

@@ -14,7 +14,6 @@ namespace Android.Support.V4.View {
 	public partial class ViewPager : ViewGroup {
 		readonly SortedDictionary<int, Android.Views.View> pages = new SortedDictionary<int, Android.Views.View> ();
 		readonly List<IOnPageChangeListener> listeners = new List<IOnPageChangeListener> ();
-		IOnPageChangeListener listener;
 		PagerAdapter adapter;
 		int current, limit = 1;
 		bool populatePosted;
@@ -56,7 +55,7 @@ namespace Android.Support.V4.View {
 				return;
 			current = item;
 			Populate ();
-			foreach (var l in Listeners) {
+			foreach (var l in listeners.ToList ()) {
 				l.OnPageScrolled (item, 0, 0);
 				l.OnPageSelected (item);
 				l.OnPageScrollStateChanged (0);
@@ -64,9 +63,6 @@ namespace Android.Support.V4.View {
 		}
 
 		public void AddOnPageChangeListener (IOnPageChangeListener listener) => listeners.Add (listener);
-		public void SetOnPageChangeListener (IOnPageChangeListener listener) => this.listener = listener;
-
-		IEnumerable<IOnPageChangeListener> Listeners => (listener == null ? listeners : listeners.Append (listener)).ToList ();
 
 		// The page on screen (the others are kept as children, off screen).
 		internal Android.Views.View CurrentPage => pages.TryGetValue (current, out var page) ? page : null;

@@ -1,4 +1,4 @@
-// Stand-in for the support library's v7 RecyclerView: a view holder per adapter item (created and bound by the adapter, reused when it changes), in its layout manager's order.
+// Stand-in for the support library's v7 RecyclerView: a view holder per adapter item, created and bound by the adapter, moved as the adapter says.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -32,9 +32,7 @@ namespace Android.Support.V7.Widget {
 			PostPopulate ();
 		}
 
-		public Adapter GetAdapter () => adapter;
 		public void SetLayoutManager (LayoutManager layout) => this.layout = layout;
-		public LayoutManager GetLayoutManager () => layout;
 
 		public ViewHolder FindViewHolderForAdapterPosition (int position) => position >= 0 && position < holders.Count ? holders [position] : null;
 
@@ -46,41 +44,19 @@ namespace Android.Support.V7.Widget {
 			AndroidDevice.MainThread.Post (Populate);
 		}
 
-		// Binds every item again, reusing the holders of the same view type.
+		// Lays the new adapter's items out: a holder created and bound for each.
 		void Populate ()
 		{
 			populatePosted = false;
-			var scrap = new List<ViewHolder> (holders);
-			holders.Clear ();
-			RemoveAllViews ();
-			if (adapter == null)
+			if (adapter == null || holders.Count > 0)
 				return;
 			for (int position = 0; position < adapter.ItemCount; position++) {
-				int type = adapter.GetItemViewType (position);
-				var holder = scrap.Find (h => h.ItemViewType == type);
-				if (holder != null)
-					scrap.Remove (holder);
-				else
-					holder = Create (type);
+				var holder = adapter.OnCreateViewHolder (this, 0);
+				holder.Position = position;
 				holders.Add (holder);
-				Bind (holder, position);
+				adapter.OnBindViewHolder (holder, position);
 			}
-			foreach (var holder in scrap)
-				holder.Position = -1;
 			Arrange ();
-		}
-
-		ViewHolder Create (int type)
-		{
-			var holder = adapter.OnCreateViewHolder (this, type);
-			holder.ItemViewType = type;
-			return holder;
-		}
-
-		void Bind (ViewHolder holder, int position)
-		{
-			holder.Position = position;
-			adapter.OnBindViewHolder (holder, position);
 		}
 
 		void Arrange ()
@@ -100,36 +76,24 @@ namespace Android.Support.V7.Widget {
 			Arrange ();
 		}
 
-		void Removed (int position)
-		{
-			holders [position].Position = -1;
-			holders.RemoveAt (position);
-			Arrange ();
-		}
-
 		public abstract partial class Adapter : Java.Lang.Object {
 			internal readonly List<RecyclerView> views = new List<RecyclerView> ();
 
 			public abstract int ItemCount { get; }
 			public virtual long GetItemId (int position) => -1;
-			public virtual int GetItemViewType (int position) => 0;
 			public abstract ViewHolder OnCreateViewHolder (ViewGroup parent, int viewType);
 			public abstract void OnBindViewHolder (ViewHolder holder, int position);
 
-			public void NotifyDataSetChanged () => views.ForEach (v => v.PostPopulate ());
 			public void NotifyItemMoved (int fromPosition, int toPosition) => views.ForEach (v => v.Moved (fromPosition, toPosition));
-			public void NotifyItemRemoved (int position) => views.ForEach (v => v.Removed (position));
 		}
 
 		public abstract partial class ViewHolder : Java.Lang.Object {
 			internal int Position = -1;
-			internal int ItemViewType;
 
 			protected ViewHolder (Android.Views.View itemView) { ItemView = itemView; }
 
 			public Android.Views.View ItemView { get; }
 			public int AdapterPosition => Position;
-			public int LayoutPosition => Position;
 		}
 
 		public abstract partial class LayoutManager : Java.Lang.Object {
@@ -141,8 +105,8 @@ namespace Android.Support.V7.Widget {
 	}
 
 	public partial class GridLayoutManager : LinearLayoutManager {
-		public GridLayoutManager (Context context, int spanCount) : base (context) { SpanCount = spanCount; }
+		internal readonly int SpanCount;
 
-		public int SpanCount { get; set; }
+		public GridLayoutManager (Context context, int spanCount) : base (context) { SpanCount = spanCount; }
 	}
 }

@@ -17,7 +17,7 @@ namespace Android.Support.V7.Widget {
 
 		public event EventHandler<QueryTextChangeEventArgs> QueryTextChange;
 
-		public string Query { get; private set; } = "";
+		internal string Query = "";
 
 		public void SetSearchableInfo (Android.App.SearchableInfo searchable) => Searchable = searchable;
 
@@ -33,7 +33,6 @@ namespace Android.Support.V7.Widget {
 		public partial class QueryTextChangeEventArgs : EventArgs {
 			public QueryTextChangeEventArgs (string newText) { NewText = newText; }
 
-			public bool Handled { get; set; } = true;
 			public string NewText { get; }
 		}
 	}

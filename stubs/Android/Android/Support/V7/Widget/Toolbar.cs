@@ -1,4 +1,4 @@
-// Stand-in for the support library's v7 Toolbar and CardView: plain groups (the device shows the activity's options menu by the toolbar).
+// Stand-in for the support library's v7 Toolbar: a plain group (the device shows the activity's options menu).
 using System;
 using Android.Content;
 using Android.Runtime;
@@ -20,12 +20,5 @@ namespace Android.Support.V7.Widget {
 			insetLeft = contentInsetLeft;
 			insetRight = contentInsetRight;
 		}
-	}
-
-	[Register ("android/support/v7/widget/CardView", DoNotGenerateAcw = true)]
-	public partial class CardView : Android.Widget.FrameLayout {
-		public CardView (Context context) : base (context) { }
-		public CardView (Context context, IAttributeSet attrs) : base (context, attrs) { }
-		protected CardView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
 }
