@@ -9,7 +9,7 @@ namespace AndroidDevice {
 		static readonly object gate = new object ();
 		static readonly Queue<Action> queue = new Queue<Action> ();
 		static Thread thread;
-		static int pending, busy;
+		static int pending, busy, posted;
 
 		public static bool IsCurrent => Thread.CurrentThread == thread;
 
@@ -18,6 +18,7 @@ namespace AndroidDevice {
 			lock (gate) {
 				Start ();
 				queue.Enqueue (action);
+				posted++;
 				Monitor.PulseAll (gate);
 			}
 		}
@@ -37,18 +38,21 @@ namespace AndroidDevice {
 				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture (error).Throw ();
 		}
 
+		// Idle: the queue empty, no message running, no async void method pending, and nothing posted for a short while
+		// (work finishing on other threads posts its results a moment later).
 		public static bool RunUntilIdle (TimeSpan limit)
 		{
 			var end = DateTime.UtcNow + limit;
 			lock (gate) {
 				Start ();
-				while (queue.Count > 0 || busy > 0 || pending > 0) {
-					var left = end - DateTime.UtcNow;
-					if (left <= TimeSpan.Zero)
-						return false;
-					Monitor.Wait (gate, left < TimeSpan.FromMilliseconds (50) ? left : TimeSpan.FromMilliseconds (50));
+				while (DateTime.UtcNow < end) {
+					int seen = posted;
+					bool idle = queue.Count == 0 && busy == 0 && pending == 0;
+					Monitor.Wait (gate, idle ? 20 : 50);
+					if (idle && seen == posted && queue.Count == 0 && busy == 0 && pending == 0)
+						return true;
 				}
-				return true;
+				return false;
 			}
 		}
 

@@ -37,7 +37,7 @@ namespace AndroidDevice {
 				if (field is Android.Support.V7.Widget.SearchView search)
 					search.SetQuery (Rest (2), false);
 				else
-					((TextView) field).Text = Rest (2);
+					(field as TextView ?? throw new ArgumentException (args [1] + " is not a text field")).Text = Rest (2);
 				break;
 			case "item":
 				var list = Need (args [1]);
@@ -179,13 +179,13 @@ namespace AndroidDevice {
 					yield return c;
 		}
 
-		// The visible view with that id name, or else showing that text.
+		// The visible view with that id name (or the action view of the options menu item with that id), or else showing that text.
 		public View Find (string idOrText)
 		{
 			View found = null;
 			MainThread.Send (() => {
 				int id = Table.Id ("Id", idOrText);
-				found = id != 0 ? All ().FirstOrDefault (v => v.Id == id) : null;
+				found = id != 0 ? All ().FirstOrDefault (v => v.Id == id) ?? (CurrentActivity?.OptionsMenu?.FindItem (id)?.ActionView) : null;
 				found ??= All ().FirstOrDefault (v => v is TextView t && (t.Text == idOrText || t.Hint == idOrText) || v.ScreenState () is string s && s.Contains ("\"" + idOrText + "\""));
 			});
 			return found;

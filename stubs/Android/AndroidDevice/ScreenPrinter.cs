@@ -75,7 +75,7 @@ namespace AndroidDevice {
 			else {
 				s.Append (a.GetType ().Name).Append (" \"").Append (a.Label).Append ("\"\n");
 				if (a.OptionsMenu?.Items.Count > 0)
-					s.Append ("menu: ").Append (string.Join (" | ", a.OptionsMenu.Items.Select (i => i.TitleCondensedFormatted))).Append ('\n');
+					s.Append ("menu: ").Append (string.Join (" | ", a.OptionsMenu.Items.Select (i => i.TitleCondensedFormatted + (i.ActionView?.ScreenState () is string v ? " " + v : "")))).Append ('\n');
 				for (int i = 0; i < a.content.ChildCount; i++)
 					s.Append (ScreenPrinter.Tree (a.content.GetChildAt (i), 0));
 			}
