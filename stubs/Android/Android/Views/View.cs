@@ -12,12 +12,14 @@ namespace Android.Views {
 		IOnClickListener clickListener;
 		internal object background;
 		internal int [] padding = new int [4];
+		Context context;
 
-		public View (Context context) { Context = context; }
+		public View (Context context) { this.context = context; }
 		public View (Context context, IAttributeSet attrs) : this (context) { }
 		protected View (System.IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
-		public Context Context { get; internal set; }
+		// A view a binding created through the JNI constructor has no context of its own: it has its parent's.
+		public Context Context { get => context ?? Parent?.Context; internal set => context = value; }
 		public virtual int Id { get; set; }
 		public ViewStates Visibility { get; set; }
 		public bool Enabled { get; set; } = true;
