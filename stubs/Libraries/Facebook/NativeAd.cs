@@ -1,5 +1,7 @@
 // Stand-in for Facebook Audience Network native ads (Xamarin.Facebook.Ads): LoadAd delivers a loaded ad with plain text fields to its listener, on the main thread.
 using System;
+using System.Threading;
+using System.Threading.Tasks;
 using Android.Content;
 using Android.Runtime;
 using Android.Util;
@@ -28,21 +30,24 @@ namespace Xamarin.Facebook.Ads {
 
 		public string AdTitle { get; private set; }
 		public string AdBody { get; private set; }
-		public string AdCallToAction { get; private set; }
-		public string AdSocialContext { get; private set; }
 
 		public void SetAdListener (IAdListener adListener) => listener = adListener;
 
+		// The ad arrives after a network round trip (the device waits for it), on the main thread.
 		public void LoadAd (Java.Util.EnumSet mediaCacheFlags)
 		{
-			AndroidDevice.MainThread.Post (() => {
-				int n = ++loaded;
-				AdTitle = "Sample ad " + n;
-				AdBody = "Ad " + n + " for placement " + placementId;
-				AdCallToAction = "Learn more";
-				AdSocialContext = "Sponsored";
-				listener?.OnAdLoaded (this);
-			});
+			var context = SynchronizationContext.Current;
+			context?.OperationStarted ();
+			Task.Delay (500).ContinueWith (_ => AndroidDevice.MainThread.Post (() => {
+				try {
+					int n = ++loaded;
+					AdTitle = "Sample ad " + n;
+					AdBody = "Ad " + n + " for placement " + placementId;
+					listener?.OnAdLoaded (this);
+				} finally {
+					context?.OperationCompleted ();
+				}
+			}));
 		}
 
 		public sealed partial class MediaCacheFlag : Java.Lang.Enum {
