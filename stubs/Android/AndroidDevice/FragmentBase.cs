@@ -20,7 +20,6 @@ namespace AndroidDevice {
 		public virtual void OnViewCreated (View view, Bundle savedInstanceState) { }
 		public virtual void OnActivityCreated (Bundle savedInstanceState) { }
 		public virtual void OnResume () { }
-		public virtual void OnPause () { }
 		public virtual void OnSaveInstanceState (Bundle outState) { }
 		public virtual void OnDestroy () { }
 		public virtual void OnCreateContextMenu (IContextMenu menu, View v, IContextMenuContextMenuInfo menuInfo) { }

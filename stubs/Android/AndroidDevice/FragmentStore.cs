@@ -64,10 +64,7 @@ namespace AndroidDevice {
 
 		internal void Remove (FragmentBase f)
 		{
-			if (f.IsResumed) {
-				f.IsResumed = false;
-				f.OnPause ();
-			}
+			f.IsResumed = false;
 			f.OnDestroy ();
 			f.Removed = true;
 			Added.Remove (f);
@@ -124,10 +121,8 @@ namespace AndroidDevice {
 			if (state >= 1)
 				RunPending ();
 			foreach (var f in Added.ToList ()) {
-				if (state < 2 && f.IsResumed) {
+				if (state < 2)
 					f.IsResumed = false;
-					f.OnPause ();
-				}
 				MoveUp (f, false);
 			}
 		}

@@ -41,7 +41,6 @@ namespace Android.App {
 		protected virtual void OnResume () { }
 		protected virtual void OnPause () { }
 		protected virtual void OnSaveInstanceState (Bundle outState) => Fragments.Save (outState);
-		protected virtual void OnDestroy () { }
 
 		public virtual bool OnCreateOptionsMenu (IMenu menu) => true;
 		public virtual bool OnOptionsItemSelected (IMenuItem item) => false;
@@ -58,12 +57,6 @@ namespace Android.App {
 		{
 			content.RemoveAllViews ();
 			LayoutInflater.Inflate (layoutResID, content, true);
-		}
-
-		public void SetContentView (View view)
-		{
-			content.RemoveAllViews ();
-			content.AddView (view);
 		}
 
 		public View FindViewById (int id) => content.FindViewById (id);
@@ -105,7 +98,6 @@ namespace Android.App {
 		internal void PerformDestroy (bool configChange)
 		{
 			Fragments.Destroy (configChange);
-			OnDestroy ();
 			Destroyed = true;
 		}
 

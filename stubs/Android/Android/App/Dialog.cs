@@ -84,6 +84,5 @@ namespace Android.App {
 
 	public enum ProgressDialogStyle {
 		Spinner = 0,
-		Horizontal = 1,
 	}
 }

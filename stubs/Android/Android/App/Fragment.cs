@@ -40,7 +40,6 @@ namespace Android.App {
 	}
 
 	public enum DialogFragmentStyle {
-		Normal = 0,
 		NoTitle = 1,
 	}
 
@@ -59,7 +58,6 @@ namespace Android.App {
 		internal FragmentTransaction (FragmentStore store) { this.store = store; }
 
 		public FragmentTransaction Replace (int containerViewId, Fragment fragment) { ops.Add (() => store.Replace (containerViewId, fragment)); return this; }
-		public FragmentTransaction Add (int containerViewId, Fragment fragment) { ops.Add (() => store.Add (fragment, containerViewId, null, false)); return this; }
 		public int Commit () { store.Commit (ops); return 0; }
 	}
 }

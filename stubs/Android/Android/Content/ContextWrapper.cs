@@ -4,13 +4,13 @@ using System;
 namespace Android.Content {
 
 	public partial class ContextWrapper : Context {
-		public ContextWrapper (Context @base) { BaseContext = @base; }
+		Context baseContext;
+
+		public ContextWrapper (Context @base) { baseContext = @base; }
 		protected ContextWrapper () { }
 		protected ContextWrapper (IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
-		public Context BaseContext { get; private set; }
-
-		protected virtual void AttachBaseContext (Context @base) => BaseContext = @base;
+		protected virtual void AttachBaseContext (Context @base) => baseContext = @base;
 
 		internal void Attach (Context @base) => AttachBaseContext (@base);
 	}

@@ -8,7 +8,7 @@ namespace Android.Content {
 	public partial class Intent : Java.Lang.Object {
 		public const string ActionSend = "android.intent.action.SEND";
 		public const string ActionView = "android.intent.action.VIEW";
-		public const string ActionChooser = "android.intent.action.CHOOSER";
+		internal const string ActionChooser = "android.intent.action.CHOOSER";
 		public const string ExtraStream = "android.intent.extra.STREAM";
 
 		internal Type Component;

@@ -8,9 +8,7 @@ namespace Android.Telephony {
 	}
 
 	public enum PhoneType {
-		None = 0,
 		Gsm = 1,
 		Cdma = 2,
-		Sip = 3,
 	}
 }

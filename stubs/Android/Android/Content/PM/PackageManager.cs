@@ -40,9 +40,6 @@ namespace Android.Content.PM {
 	}
 
 	public enum ScreenOrientation {
-		Unspecified = -1,
-		Landscape = 0,
-		Portrait = 1,
 		SensorLandscape = 6,
 	}
 }

@@ -15,7 +15,7 @@ namespace Android.Content.Res {
 		internal Resources (ResourceTable table)
 		{
 			Table = table;
-			Assets = new AssetManager (System.IO.Path.Combine (table.AppDir, "Assets"));
+			Assets = new AssetManager ();
 		}
 
 		public Configuration Configuration => Config;
@@ -27,9 +27,7 @@ namespace Android.Content.Res {
 		public Android.Graphics.Drawables.Drawable GetDrawable (int id) => Android.Graphics.Drawables.Drawable.FromResource (Table.Name (id, "Drawable"));
 		public System.IO.Stream OpenRawResource (int id) => System.IO.File.OpenRead (Table.File (id, "Raw"));
 
-		internal string GetString (int id) => Table.Value (id, "String");
 		internal string [] GetStringArray (int id) => Table.Array (id);
-		internal int GetColor (int id) => (int) uint.Parse (Table.Value (id, "Color").TrimStart ('#').PadLeft (8, 'F'), NumberStyles.HexNumber);
 
 		// A dimension such as "16dp", "12sp" or "3px", in pixels.
 		internal float Dimension (string value)
@@ -78,7 +76,6 @@ namespace Android.Content.Res {
 	}
 
 	public enum Orientation {
-		Undefined = 0,
 		Portrait = 1,
 		Landscape = 2,
 	}
@@ -92,16 +89,6 @@ namespace Android.Content.Res {
 	}
 
 	public partial class AssetManager : Java.Lang.Object {
-		readonly string dir;
-
-		internal AssetManager (string dir) { this.dir = dir; }
-
-		public System.IO.Stream Open (string fileName)
-		{
-			var path = ResourceTable.FindFile (dir, fileName);
-			if (path == null)
-				throw new System.IO.FileNotFoundException (fileName);
-			return System.IO.File.OpenRead (path);
-		}
+		internal AssetManager () { }
 	}
 }

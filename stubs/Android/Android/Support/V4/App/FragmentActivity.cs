@@ -33,7 +33,6 @@ namespace Android.Support.V4.App {
 		internal FragmentTransaction (FragmentStore store) { this.store = store; }
 
 		public FragmentTransaction Replace (int containerViewId, Fragment fragment) { ops.Add (() => store.Replace (containerViewId, fragment)); return this; }
-		public FragmentTransaction Add (int containerViewId, Fragment fragment) { ops.Add (() => store.Add (fragment, containerViewId, null, false)); return this; }
 		public int Commit () { store.Commit (ops); return 0; }
 
 		internal sealed class Device : FragmentTransaction {
