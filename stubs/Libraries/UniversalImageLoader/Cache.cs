@@ -47,10 +47,14 @@ namespace Com.Nostra13.Universalimageloader.Cache.Disc.Impl {
 			return new Java.IO.File (path);
 		}
 
+		// Written aside and renamed, so loads of the same URL at once never meet a half-written file.
 		void IDiskCache.Save (string imageUri, byte [] data)
 		{
 			Directory.CreateDirectory (dir);
-			File.WriteAllBytes (PathOf (imageUri), data);
+			var path = PathOf (imageUri);
+			var part = path + "." + Guid.NewGuid ().ToString ("N");
+			File.WriteAllBytes (part, data);
+			File.Move (part, path, true);
 		}
 	}
 }
