@@ -21,7 +21,6 @@ using Android.Runtime;
 using Xamarin.NineOldAndroids.Views;
 using Com.Squareup.Picasso;
 using Com.Nostra13.Universalimageloader.Cache.Disc.Naming;
-using Com.Nostra13.Universalimageloader.Core.Download;
 using Zalreria.Adapters;
 
 namespace Zalreria
@@ -156,14 +155,14 @@ namespace Zalreria
 			private View mHeaderView;
 			private View mToolbarView;
 
-			public PageChangedListener (NewsActivity activity)
+			public PageChangedListener (Activity activity)
 			{
 				this.Parent = activity;
 				mHeaderView = activity.FindViewById (Resource.Id.header);
 				mToolbarView = activity.FindViewById (Resource.Id.toolbar);
 			}
 
-			public NewsActivity Parent{ get; set; }
+			public Activity Parent{ get; set; }
 
 
 			public void OnPageScrollStateChanged (int state)

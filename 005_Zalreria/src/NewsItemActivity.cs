@@ -12,7 +12,6 @@ using Android.Graphics;
 using Android.Preferences;
 using Android.Text;
 using Android.Net;
-using Android.Text.Method;
 using UK.CO.Chrisjenx.Calligraphy;
 using Zalreria.Data;
 using Android.Runtime;

@@ -125,6 +125,57 @@ namespace Zalreria
             }
         }
 
+        public override View GetView(int position, View convertView, ViewGroup parent)
+        {
+            var type = GetItemViewType(position);
+            convertView = SetViewByType(convertView, parent, type);
+
+            if (type == 3)
+            {
+                var nativeAd = (NativeAd) Feeds.ElementAt(position);
+                convertView.FindViewById<TextView>(Resource.Id.adTitle).Text = nativeAd.AdTitle;
+                convertView.FindViewById<TextView>(Resource.Id.adDescription).Text = nativeAd.AdBody;
+                convertView.FindViewById<MediaView>(Resource.Id.adCover).SetNativeAd(nativeAd);
+                return convertView;
+            }
+
+            var holder = convertView.Tag as ViewHolder;
+            if (holder == null)
+            {
+                holder = new ViewHolder
+                {
+                    Title = convertView.FindViewById<TextView>(Resource.Id.title),
+                    Subtitle = convertView.FindViewById<TextView>(Resource.Id.subtitle),
+                    Source = convertView.FindViewById<TextView>(Resource.Id.source),
+                    Time = convertView.FindViewById<TextView>(Resource.Id.time),
+                    Image = convertView.FindViewById<ImageView>(Resource.Id.previewImage_alt),
+                    SubImage = convertView.FindViewById<ImageView>(Resource.Id.previewImage)
+                };
+                convertView.Tag = holder;
+            }
+
+            var item = (FeedItem) Feeds.ElementAt(position);
+            holder.Title.Text = item.Title;
+            SetLongText(holder.Subtitle, item.Subtitle);
+            holder.Source.Text = item.SourceName;
+            holder.Time.Text = TimePassedConverter.Convert(item.PublishDate);
+            DisplayImage(GetSmallFilename(item.SubImage), holder.SubImage, displayer);
+            if (type != 0)
+            {
+                DisplayImage(item.ImageUrl, holder.Image, displayer);
+            }
+
+            // Views are recycled, so an unread item must lose the grey of a read one.
+            foreach (var imageView in new[] { holder.SubImage, holder.Image }.Where(x => x != null))
+            {
+                if (item.Read)
+                    SetMonochrome(imageView);
+                else
+                    imageView.ClearColorFilter();
+            }
+            return convertView;
+        }
+
         /// <summary>
         /// A recycled view is returned untouched, so this relies on the list passing back only
         /// views of the same type.

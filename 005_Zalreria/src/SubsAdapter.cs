@@ -9,7 +9,6 @@ using Com.Nostra13.Universalimageloader.Core;
 using Com.Nostra13.Universalimageloader.Core.Display;
 using Zalreria.Data;
 using Java.Lang;
-using Java.Text;
 
 namespace Zalreria
 {

@@ -165,7 +165,7 @@ namespace Zalreria
 		{
 			var grid = sender as GridView;
 
-			ImageView imgView = (ImageView) ((e.View as FrameLayout).FindViewById(Resource.Id.imgTopic));
+			ImageView imgView = (ImageView) ((e.View as FrameLayout).FindViewById(Resource.Id.imgSelectTopic));
 			
 			// ItemClick fires after the grid toggles the item, so a checked item shows in color
 			// and an unchecked one turns grey.

@@ -14,7 +14,6 @@ namespace Zalreria.Data
     using Java.Net;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
-    using Subs;
 
     public class NewsLoader
     {

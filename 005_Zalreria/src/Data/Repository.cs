@@ -1,4 +1,3 @@
-using Zalreria.Events;
 using SQLite;
 using System;
 using System.Collections.Generic;

@@ -9,8 +9,7 @@ using Zalreria;
 using Android.Util;
 using Zalreria.Data;
 using Zalreria.Code;
-using Android.Graphics.Drawables.Shapes;
-using XReader.Adapter;
+using Zalreria.Adapters;
 
 namespace Zalreria.Data
 {

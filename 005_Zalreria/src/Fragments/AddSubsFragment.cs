@@ -30,7 +30,7 @@ namespace Zalreria.Fragments
             TabHost.TabSpec spec3 = tabHost.NewTabSpec("Add URL");
 
             spec2.SetIndicator("Recommended");
-			spec2.SetContent(new Intent(Activity, typeof(AddRecommendedActivity)));
+			spec2.SetContent(new Intent(Activity, typeof(AddSubsActivity)));
 
             spec1.SetIndicator("Search");
             spec1.SetContent(new Intent(Activity, typeof(AddSubBySearchActivity)));

@@ -13,7 +13,7 @@ using Android.Views;
 
 namespace Zalreria.Fragments
 {
-    public class ArticleFragment : Fragment
+    public class ArticleFragment : Android.Support.V4.App.Fragment
     {
         private TextView tvHtml;
         private string url;

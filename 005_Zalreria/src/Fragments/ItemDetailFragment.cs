@@ -13,10 +13,9 @@ using Android.Widget;
 using Zalreria.Code;
 using Zalreria.Data;
 using HtmlAgilityPack;
-using Java.Util.Concurrent;
 using Newtonsoft.Json.Linq;
 using Xamarin.NineOldAndroids.Views;
-using Square.Picasso;
+using Com.Squareup.Picasso;
 using Zalreria.Fragments;
 using Com.Nostra13.Universalimageloader.Core;
 using Com.Nostra13.Universalimageloader.Core.Assist;
@@ -27,7 +26,7 @@ using Com.Github.Solberen.Android.Observablescrollview;
 using Com.Braritia.Androidplayer;
 using Com.Braritia.Androidplayer.Actions.Property;
 using Android.Webkit;
-using Calligraphy;
+using UK.CO.Chrisjenx.Calligraphy;
 
 namespace Zalreria.Fragments
 {

@@ -16,8 +16,6 @@ using Android.Views.Animations;
 using Zalreria.Data;
 using Zalreria.Code;
 using Java.Lang;
-using Java.Security;
-using Java.Text;
 using Java.Util;
 using System;
 using System.Collections.Generic;
@@ -30,7 +28,7 @@ using Android.Graphics;
 using System.IO;
 using Android.Content.PM;
 using System.Text.RegularExpressions;
-using NineOldAndroids.Views;
+using Xamarin.NineOldAndroids.Views;
 using Com.Github.Solberen.Android.Observablescrollview;
 using Zalreria.Ads;
 
@@ -435,7 +433,7 @@ namespace Zalreria.Fragments
 			if (args.Position == 0) {
 				var app = (XReader)Activity.Application;		
 				Tracker t = app.DefaultTracker; 		       
-				t.Send(new HitBuilders.EventBuilder()
+				t.Send(new Android.Gms.Analytics.HitBuilders.EventBuilder()
 				       .SetCategory("Action")
 				       .SetAction("Read") 
 				       .SetLabel (feed.UniqueId)

@@ -12,7 +12,6 @@ using Android.Support.V7.Widget;
 using Zalreria.Data;
 using Zalreria.Code;
 using Android.Gms.Analytics;
-using Android.Accounts;
 
 namespace Zalreria.Fragments
 {
@@ -87,7 +86,7 @@ namespace Zalreria.Fragments
 
 			var app = (XReader)Activity.Application; 
 			Tracker t = app.DefaultTracker; 
-			t.Send(new HitBuilders.EventBuilder()
+			t.Send(new Android.Gms.Analytics.HitBuilders.EventBuilder()
 				.SetCategory("Action")
 				.SetAction("Log out")
 				.Build());	
