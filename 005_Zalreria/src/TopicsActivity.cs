@@ -79,10 +79,9 @@ namespace Zalreria
 			}
 
 			List<string> ids = new List<string>();
-			// Loops over every stored key, including ones now false after being unchecked, so
-			// those topics are still added to ids.
 			for (int i = 0; i < checkedArray.Size(); i++)
 			{
+				if (!gridView.IsItemChecked(checkedArray.KeyAt(i))) continue;
 				string topic = topics[checkedArray.KeyAt(i)];
 				// Ids are URL-encoded here because the server calls receive them as sent; several
 				// sources with one topic produce several ids.
