@@ -11,9 +11,16 @@ namespace Zalreria.Tests
     {
         static WebApplication service;
 
+        // A news server that another test run already started on port 80 is used as it is.
         public static void Serve()
         {
-            service ??= NewsServer.NewsService.Start();
+            try
+            {
+                service ??= NewsServer.NewsService.Start();
+            }
+            catch (IOException)
+            {
+            }
         }
 
         public static void StopService()
