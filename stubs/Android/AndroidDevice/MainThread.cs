@@ -56,6 +56,30 @@ namespace AndroidDevice {
 			}
 		}
 
+		// Runs the queue from inside a message for a while: the app's other work goes on meanwhile, as between two touch events.
+		internal static void RunFor (TimeSpan time)
+		{
+			var end = DateTime.UtcNow + time;
+			while (DateTime.UtcNow < end) {
+				Action action;
+				lock (gate) {
+					if (queue.Count == 0) {
+						var left = end - DateTime.UtcNow;
+						if (left > TimeSpan.Zero)
+							Monitor.Wait (gate, left);
+						continue;
+					}
+					action = queue.Dequeue ();
+				}
+				try {
+					action ();
+				} catch (Exception e) {
+					LastError = e;
+					Console.Error.WriteLine ("main thread: " + e);
+				}
+			}
+		}
+
 		public static Exception LastError { get; internal set; }
 
 		internal static void Reset ()

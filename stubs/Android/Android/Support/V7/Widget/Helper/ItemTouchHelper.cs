@@ -24,7 +24,8 @@ namespace Android.Support.V7.Widget.Helper {
 		}
 
 		// Device hook: a long press on item `from`, then a drag to `to` past one neighbour at a time; each step asks the
-		// callback to move the item onto the neighbour. False when the callback allows no such drag.
+		// callback to move the item onto the neighbour; the finger takes 100 ms to reach the next one, while the app's other work
+		// goes on. False when the callback allows no such drag.
 		internal bool Drag (int from, int to)
 		{
 			var holder = recyclerView?.FindViewHolderForAdapterPosition (from);
@@ -38,6 +39,7 @@ namespace Android.Support.V7.Widget.Helper {
 				var target = recyclerView.FindViewHolderForAdapterPosition (at + step);
 				if (target == null || !callback.OnMove (recyclerView, holder, target) || holder.AdapterPosition == at)
 					break;
+				AndroidDevice.MainThread.RunFor (TimeSpan.FromMilliseconds (100));
 			}
 			callback.OnSelectedChanged (null, ActionStateIdle);
 			callback.ClearView (recyclerView, holder);
