@@ -363,7 +363,7 @@ namespace Zalreria.Data
 		}
 		
 		private static string ComputeHash(string hashedPassword, String message) {
-			using (HMACSHA256 hmac = new HMACSHA256(System.Text.Encoding.UTF8.GetBytes(hashedPassword.ToUpper()))) {
+			using (HMACSHA256 hmac = new HMACSHA256(System.Text.Encoding.UTF8.GetBytes((hashedPassword ?? "").ToUpper()))) {
 				var data = System.Text.Encoding.UTF8.GetBytes(message);
 				return Convert.ToBase64String(hmac.ComputeHash(data));
 			}
