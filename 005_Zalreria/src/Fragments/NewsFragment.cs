@@ -387,7 +387,7 @@ namespace Zalreria.Fragments
 			if (IsFacebookLoggedIn() && adsManager != null &&
 				adsManager.Ads != null) 
 			{
-			   	foreach (var key in adsManager.Ads)
+			   	foreach (var key in adsManager.Ads.Where(x => x.Key <= Feeds.Count))
 			   	{
 				    Feeds.Insert(key.Key,key.Value);
 			   	}
