@@ -176,10 +176,11 @@ namespace Zalreria.Data
             CheckDatabase();
             // Shifts every subscription in [newPosition, oldPosition) down one slot to open a gap
             // for the moved item. For example, moving from 5 to 2 turns positions 2, 3 and 4 into
-            // 3, 4 and 5, and the item then takes 2. When newPosition >= oldPosition the range is
-            // empty and nothing shifts.
+            // 3, 4 and 5, and the item then takes 2. Moving the other way, (oldPosition,
+            // newPosition] shifts up one slot.
             string query1 = String.Format("UPDATE Subscriptions SET SortedPosition = SortedPosition + 1 WHERE SortedPosition >= {0} AND SortedPosition < {1}", newPosition, oldPosition);
             await database.ExecuteAsync(query1);
+            await database.ExecuteAsync(String.Format("UPDATE Subscriptions SET SortedPosition = SortedPosition - 1 WHERE SortedPosition > {1} AND SortedPosition <= {0}", newPosition, oldPosition));
 
             // The position is set after the shift so the moved item is not shifted along with the
             // others.
