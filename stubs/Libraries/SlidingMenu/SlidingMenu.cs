@@ -1,4 +1,4 @@
-// Stand-in for SlidingMenuSharp (SlidingMenuSharp, SlidingMenuSharp.App): an activity whose screen holds a sliding menu with a behind view (the menu) and the above view (the content).
+// Stand-in for SlidingMenuSharp (SlidingMenuSharp, SlidingMenuSharp.App): an activity whose screen holds a sliding menu with a behind view (the menu) and the above view (the content); the screen shows its shadow, offset, fade and touch mode.
 using Android.Content;
 using Android.Graphics.Drawables;
 using Android.OS;
@@ -24,6 +24,8 @@ namespace SlidingMenuSharp {
 		public int ShadowDrawableRes { set => shadowDrawable = Context.Resources.GetDrawable (value); }
 		public float FadeDegree { get; set; } = 0.33f;
 		public TouchMode TouchModeAbove { get; set; }
+
+		protected internal override string ScreenState () => "shadow " + shadowWidth + "px " + shadowDrawable + ", behind offset " + behindOffset + "px, fade " + FadeDegree + ", touch " + TouchModeAbove;
 
 		internal void SetMenu (View menu)
 		{
