@@ -1,5 +1,8 @@
 using System;
+using System.Collections;
 using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Android.Preferences;
 using AndroidDevice;
@@ -33,6 +36,15 @@ namespace Zalreria.Tests.Screens
         static string Line(string screen, string start) => screen.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(start));
 
         static int Rows(string screen) => screen.Split('\n').Count(l => l.Trim().StartsWith("TextView #title "));
+
+        // The body font size in the HTML the web view on screen was given (the screen shows only its text, links and images).
+        string FontSize()
+        {
+            const BindingFlags f = BindingFlags.Instance | BindingFlags.NonPublic;
+            var history = (IList)typeof(Android.Webkit.WebView).GetField("history", f).GetValue(phone.Find("webView1"));
+            var page = history[history.Count - 1];
+            return Regex.Match((string)page.GetType().GetField("Html", f).GetValue(page), @"body \{[^}]*font-size:([^;]+);").Groups[1].Value;
+        }
 
         Android.Content.ISharedPreferences Prefs() => PreferenceManager.GetDefaultSharedPreferences(phone.CurrentActivity);
 
@@ -84,11 +96,14 @@ namespace Zalreria.Tests.Screens
         {
             Start();
             var id = (await Repository.GetNews()).First(n => n.Title == "Leaders meet for climate talks").UniqueId;
-            Assert.EndsWith("font-size: medium", Line(Do("start NewsItemActivity Url=" + id), "WebView #webView1"));
+            Do("start NewsItemActivity Url=" + id);
+            Assert.Equal("medium", FontSize());
             Do("back", "tap tbSettings", "tap Font size", "tap Extra large");
             Assert.Equal("x-large", Prefs().GetString("FONT_SIZE", null));
-            Assert.EndsWith("font-size: x-large", Line(Do("back", "item gridview 0"), "ObservableWebView #webView1"));
-            Assert.EndsWith("font-size: x-large", Line(Do("back", "start NewsItemActivity Url=" + id), "WebView #webView1"));
+            Assert.StartsWith("ItemDetailActivity", Do("back", "item gridview 0"));
+            Assert.Equal("x-large", FontSize());
+            Do("back", "start NewsItemActivity Url=" + id);
+            Assert.Equal("x-large", FontSize());
         }
 
         [Fact]
@@ -121,7 +136,7 @@ namespace Zalreria.Tests.Screens
             var page = Line(s, "WebView #webView1");
             Assert.StartsWith("WebView #webView1 Leaders meet for climate talks Compass Daily", page);
             // The lead image moves to the top of the page and is taken out of the text.
-            Assert.Contains("| images: http://newsfeed.example/images/tram-stop.png http://news-service.example/Logos/compassdaily.jpg http://newsfeed.example/images/ad-banner.png |", page);
+            Assert.EndsWith("| images: http://newsfeed.example/images/tram-stop.png http://news-service.example/Logos/compassdaily.jpg http://newsfeed.example/images/ad-banner.png", page);
             Assert.Contains("sent: android.intent.action.VIEW " + id, phone.Run("menu Open original"));
             Assert.DoesNotContain("Leaders meet", Line(Do("link webView1 http://newsfeed.example/missing"), "WebView #webView1"));
             Assert.Equal(page, Line(phone.Run("back"), "WebView #webView1"));
@@ -137,7 +152,7 @@ namespace Zalreria.Tests.Screens
                 var s = phone.Run(command);
                 Assert.StartsWith("SlidingMenuTest \"My Activity\"\nSlidingMenu shadow 30px shadow, behind offset 120px, fade 0.25, touch Fullscreen\n", s);
                 Assert.Contains("    FrameLayout #menu_frame\n      ListView\n", s);
-                Assert.Single(System.Text.RegularExpressions.Regex.Matches(s, "ListView"));
+                Assert.Single(Regex.Matches(s, "ListView"));
             }
         }
 

@@ -1,4 +1,4 @@
-// Stand-in for android.webkit.WebView: keeps the loaded page and its history, calls the clients on the main thread, shows the page's text, links, images and body font size.
+// Stand-in for android.webkit.WebView: keeps the loaded page and its history, calls the clients on the main thread, shows the page's text, links and images.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -109,9 +109,6 @@ namespace Android.Webkit {
 				state += " | links: " + string.Join (" ", links);
 			if (images.Count > 0)
 				state += " | images: " + string.Join (" ", images);
-			var font = System.Text.RegularExpressions.Regex.Match (string.Concat (doc.DocumentNode.Descendants ("style").Select (n => n.InnerText)), @"body\s*\{[^}]*font-size:\s*([^;}]+)");
-			if (font.Success)
-				state += " | font-size: " + font.Groups [1].Value.Trim ();
 			return state;
 		}
 
