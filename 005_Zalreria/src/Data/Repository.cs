@@ -180,7 +180,7 @@ namespace Zalreria.Data
             // newPosition] shifts up one slot.
             string query1 = String.Format("UPDATE Subscriptions SET SortedPosition = SortedPosition + 1 WHERE SortedPosition >= {0} AND SortedPosition < {1}", newPosition, oldPosition);
             await database.ExecuteAsync(query1);
-            await database.ExecuteAsync(String.Format("UPDATE Subscriptions SET SortedPosition = SortedPosition - 1 WHERE SortedPosition > {1} AND SortedPosition <= {0}", newPosition, oldPosition));
+            await database.ExecuteAsync("UPDATE Subscriptions SET SortedPosition = SortedPosition - 1 WHERE SortedPosition > ? AND SortedPosition <= ?", oldPosition, newPosition);
 
             // The position is set after the shift so the moved item is not shifted along with the
             // others.
