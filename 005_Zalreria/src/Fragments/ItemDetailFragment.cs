@@ -143,8 +143,6 @@ namespace Zalreria.Fragments
 
 					//set the large image
 					DisplayImage(NewsItem.ImageUrl, articleImage, displayer);
-
-					NewsItem.Content = doc.DocumentNode.OuterHtml;
 				}
 				else
 				{
@@ -158,6 +156,7 @@ namespace Zalreria.Fragments
 					var a = HtmlNode.CreateNode(String.Format("<a href=\"{0}\">{1}</a>", image.Attributes["src"].Value, image.OuterHtml));
 					image.ParentNode.ReplaceChild(a, image);
 				}
+				NewsItem.Content = doc.DocumentNode.OuterHtml;
 			}
 			else
 			{
@@ -181,7 +180,7 @@ namespace Zalreria.Fragments
 			html += "/*#xrForm, */#xrButton { height:50px; } #xrDiv { text-align:center; } #xrButton:focus {outline:none;} #xrButton { border-radius: 1px;border: 0px solid white; background-color: #BBBBBB; color: #4D4D4D; padding:10px 35px 10px 35px; font-size: large; }";
 			html += "</style></head>";
 			html += "<body>" + spacer;
-			html += String.Format("<div id=\"mainDiv\"><h2>{0}</h2>{1}{2}</div></body>", NewsItem.Title, htmlSource, NewsItem.Content);
+			html += String.Format("<div id=\"mainDiv\"><h2>{0}</h2>{1}{2}{3}</div></body>", NewsItem.Title, htmlSource, NewsItem.Content, s);
 
 			html = FormatHtmlImages(html);
 
