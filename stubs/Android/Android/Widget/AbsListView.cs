@@ -1,4 +1,4 @@
-// Stand-in for android.widget.AbsListView: keeps an item view per adapter item (recycling old ones as convertView), the checked items and the scroll position.
+// Stand-in for android.widget.AbsListView: keeps an item view per adapter item (recycling old ones as convertView), the checked items and the scroll position (shown on screen).
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -49,6 +49,8 @@ namespace Android.Widget {
 		}
 
 		public void SmoothScrollToPosition (int position) => FirstVisiblePosition = position;
+
+		protected internal override string ScreenState () => FirstVisiblePosition > 0 ? TextView.Join ("scrolled to item " + FirstVisiblePosition, base.ScreenState ()) : base.ScreenState ();
 
 		public IParcelable OnSaveInstanceState () => new ListState { Position = FirstVisiblePosition };
 
