@@ -10,7 +10,7 @@ namespace AndroidDevice {
 	public abstract class FragmentBase : Java.Lang.Object {
 		internal Activity Host;
 		internal Bundle Saved;
-		internal int ContainerId;
+		internal int ContainerId, PagePosition;
 		internal ViewGroup Container;
 		internal bool Page, Created, ViewMade, ActivityMade, IsResumed, Removed;
 

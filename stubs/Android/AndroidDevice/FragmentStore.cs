@@ -82,8 +82,9 @@ namespace AndroidDevice {
 		}
 
 		// A pager's page: the fragment the adapter gives, added to this activity if it is not yet, and its view.
-		internal View ShowPage (FragmentBase f, ViewGroup container)
+		internal View ShowPage (FragmentBase f, ViewGroup container, int position)
 		{
+			f.PagePosition = position;
 			if (!Added.Contains (f))
 				Add (f, container.Id, container, true);
 			else
@@ -182,6 +183,8 @@ namespace AndroidDevice {
 			f.Saved = s.State;
 			return s.Instance = f;
 		}
+
+		internal FragmentBase RestoredPage (int containerId, int position) => restored.FirstOrDefault (s => s.Fragment.Page && s.Fragment.ContainerId == containerId && s.Fragment.PagePosition == position) is SavedFragment s ? Revive (s) : null;
 
 		internal void PutFragment (Bundle bundle, string key, FragmentBase f) => bundle.Map [key] = Added.IndexOf (f);
 

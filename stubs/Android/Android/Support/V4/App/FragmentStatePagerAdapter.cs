@@ -10,7 +10,8 @@ namespace Android.Support.V4.App {
 
 		public abstract Fragment GetItem (int position);
 
-		// The pager asks for page n: the adapter's fragment, attached to the activity, and its view.
-		internal Android.Views.View ShowPage (ViewGroup container, int position) => manager.Store.ShowPage (GetItem (position), container);
+		// The pager asks for page n: the adapter's fragment (after a configuration change, the one saved at n, as restoreState
+		// gives it back), attached to the activity, and its view.
+		internal Android.Views.View ShowPage (ViewGroup container, int position) => manager.Store.ShowPage (manager.Store.RestoredPage (container.Id, position) ?? GetItem (position), container, position);
 	}
 }
