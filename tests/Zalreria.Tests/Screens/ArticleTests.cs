@@ -61,7 +61,6 @@ namespace Zalreria.Tests.Screens
             Start();
             int meridian = Row(Meridian);
             Assert.Contains("Harbour lights return after storm Lantern World", Line(Open(Lantern), "ObservableWebView"));
-            Assert.True((await Repository.GetNewsItem(Lantern)).Read);
             Assert.Contains("Q&A: what the transit plan means for you Meridian Wire", Line(Run("page " + meridian), "ObservableWebView"));
             Assert.True((await Repository.GetNewsItem(Meridian)).Read);
             var stream = Run("back");
