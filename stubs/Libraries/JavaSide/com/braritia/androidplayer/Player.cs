@@ -1,4 +1,4 @@
-// Java side of com.braritia.androidplayer.Player: plays its actions, step after step (then) and round after round (loop),
+// Java-side stand-in for com.braritia.androidplayer.Player: plays its actions, step after step (then) and round after round (loop),
 // frame by frame on the thread that called play (its SynchronizationContext, when it has one), and tells the listeners.
 using System;
 using System.Collections.Generic;

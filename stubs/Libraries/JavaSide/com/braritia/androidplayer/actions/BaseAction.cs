@@ -1,4 +1,4 @@
-// Java side of com.braritia.androidplayer.actions.BaseAction: an animation the Player runs for its duration.
+// Java-side stand-in for com.braritia.androidplayer.actions.BaseAction: an animation the Player runs for its duration.
 using Android.Runtime;
 
 namespace JavaSide.AndroidPlayer {

@@ -1,4 +1,4 @@
-// Java side of com.zenrirel.widget.stickygridheaders.StickyGridHeadersGridView: lays the adapter's items out under its
+// Java-side stand-in for com.zenrirel.widget.stickygridheaders.StickyGridHeadersGridView: lays the adapter's items out under its
 // headers (getNumHeaders, then per header getHeaderView and getCountForHeader items), as the grid view's children, and
 // again whenever the adapter's data set changes.
 using System;

@@ -1,4 +1,4 @@
-// Java side of com.braritia.androidplayer.actions.property.PropertyAction and its Builder: takes a view's properties
+// Java-side stand-in for com.braritia.androidplayer.actions.property.PropertyAction and its Builder: takes a view's properties
 // from the values given to the builder to the view's own values (read when the action starts) over the duration.
 using System;
 using Android.Runtime;

@@ -1,4 +1,4 @@
-// Java side of the observable views (ObservableWebView, ObservableGridView, ObservableScrollView): a vertical scroll
+// Java-side stand-in for the observable views (ObservableWebView, ObservableGridView, ObservableScrollView): a vertical scroll
 // position that follows scrollVerticallyTo and finger drags (onTouchEvent), reported to the callbacks object.
 using System;
 using Android.Runtime;

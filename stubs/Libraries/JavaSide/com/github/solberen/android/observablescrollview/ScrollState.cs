@@ -1,4 +1,4 @@
-// Java side of the enum com.github.solberen.android.observablescrollview.ScrollState: which way the content went during a drag.
+// Java-side stand-in for the enum com.github.solberen.android.observablescrollview.ScrollState: which way the content went during a drag.
 using System;
 using System.Linq;
 using Android.Runtime;

@@ -1,4 +1,4 @@
-// Java side of com.github.solberen.android.observablescrollview.ScrollUtils.
+// Java-side stand-in for com.github.solberen.android.observablescrollview.ScrollUtils.
 using System;
 using Android.Runtime;
 
