@@ -4,6 +4,6 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 for host in api.newsfeed.example newsfeed.example news-service.example; do
-	grep -Eq "^127\.0\.0\.1[[:space:]].*\b$host\b" /etc/hosts || echo "127.0.0.1 $host" >> /etc/hosts
+	grep -Eq "^127\.0\.0\.1([[:space:]]+[^[:space:]]+)*[[:space:]]+${host//./\\.}([[:space:]]|$)" /etc/hosts || echo "127.0.0.1 $host" >> /etc/hosts
 done
 dotnet test Zalreria.sln "$@"
