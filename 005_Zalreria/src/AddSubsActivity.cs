@@ -90,13 +90,14 @@ namespace Zalreria
 		}
 
 		/// <summary>
-		/// This swaps in new lists but leaves the adapter holding the old subs list, so the notify
-		/// shows the old rows.
+		/// Reloads the lists from the raw file and the database and gives the grid a new adapter
+		/// over them.
 		/// </summary>
 		public async Task RefreshGridView() {
 			allSubs = await SubsFromFile (topics);			
 			subs = allSubs.ToList ();
-			adapter.NotifyDataSetChanged ();
+			adapter = new RecommendedSubsAdapter (this, subs, topics);
+			gridView.Adapter = adapter;
 		}
 
 		void searchView_QueryTextChange(object sender, Android.Support.V7.Widget.SearchView.QueryTextChangeEventArgs e)
@@ -140,6 +141,8 @@ namespace Zalreria
 					result = response;
 					if (result) {
 						AlertUser ("Success!", "You have successfully subscribed to " + sub.Name);
+						await RefreshGridView ();
+						SendBroadcast (new Intent ("REFRESHSUBS"));
 					}
 				}
 				dialog.Dismiss ();

@@ -166,6 +166,12 @@ namespace Zalreria
 			return true;
 		}
 
+		protected override void OnSaveInstanceState (Bundle outState)
+		{
+			outState.PutString ("newsUrl", url);
+			base.OnSaveInstanceState (outState);
+		}
+
 		protected override void AttachBaseContext (Context @base)
 		{
 			base.AttachBaseContext (CalligraphyContextWrapper.Wrap (@base));

@@ -136,6 +136,7 @@ namespace Zalreria
                 convertView.FindViewById<TextView>(Resource.Id.adTitle).Text = nativeAd.AdTitle;
                 convertView.FindViewById<TextView>(Resource.Id.adDescription).Text = nativeAd.AdBody;
                 convertView.FindViewById<MediaView>(Resource.Id.adCover).SetNativeAd(nativeAd);
+                nativeAd.RegisterViewForInteraction(convertView);
                 return convertView;
             }
 

@@ -111,8 +111,7 @@ namespace Zalreria
 
 				var subs = await NewsLoader.ProcessSubs(subsJson);
 				await Repository.SaveSubscriptions(subs);
-				// Only the anonymous path assigns sorted positions and saves the app version; the
-				// account path skips both.
+				// Both paths assign sorted positions and save the app version.
 				await Repository.AssignSortedPositions();
 				SettingsHelper.SaveSubsSet(true, this);
 				SettingsHelper.SaveAppVersion(this);
@@ -141,7 +140,9 @@ namespace Zalreria
 
 					var subs = await NewsLoader.ProcessSubs(subsJson);
 					await Repository.SaveSubscriptions(subs);
+					await Repository.AssignSortedPositions();
 					SettingsHelper.SaveSubsSet(true, this);
+					SettingsHelper.SaveAppVersion(this);
 					dialog.Dismiss();
 
 					((XReader)Application).DefaultTracker.Send(new EventBuilder()

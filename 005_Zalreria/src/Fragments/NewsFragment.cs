@@ -85,9 +85,9 @@ namespace Zalreria.Fragments
 					&& topic == Frag.Topic)
 				{
 					var uniqueId = intent.Extras.GetString("uniqueId");
-					// SingleOrDefault throws if two items share a UniqueId, and the cast throws if
-					// the list holds anything other than FeedItem.
-					var item = Frag.Feeds.SingleOrDefault(x=>((FeedItem)x).UniqueId == uniqueId);
+					// SingleOrDefault throws if two items share a UniqueId; the ads in the list are
+					// passed over.
+					var item = Frag.Feeds.OfType<FeedItem>().SingleOrDefault(x=>x.UniqueId == uniqueId);
 
 					if (item != null)
 					{
@@ -213,6 +213,10 @@ namespace Zalreria.Fragments
 		async Task PopulateFragment (Bundle savedInstanceState)
 		{
 			SetGridFooter();
+
+			// The main screen's stream leaves on its TOPICS page only the topics that have sources.
+			if (Topic == "News stream")
+				await SetTopics ();
 			
 			if (savedInstanceState == null)
 			{

@@ -42,10 +42,9 @@ namespace AndroidDevice {
 			case "item":
 				var list = Need (args [1]);
 				var itemView = ((ViewGroup) list).GetChildAt (N (2)) ?? throw new ArgumentException ("no item " + args [2] + " in " + args [1]);
-				if (list is AdapterView adapterView)
+				// A row that handles its own click takes the tap, and the list's item click is not raised.
+				if (!itemView.PerformClick () && list is AdapterView adapterView)
 					adapterView.PerformItemClick (itemView, N (2), N (2));
-				else
-					itemView.PerformClick ();
 				break;
 			case "longpress":
 				var pressed = Need (args [1]);

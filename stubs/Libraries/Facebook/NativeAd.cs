@@ -1,4 +1,5 @@
-// Stand-in for Facebook Audience Network native ads (Xamarin.Facebook.Ads): LoadAd delivers a loaded ad with plain text fields to its listener, on the main thread.
+// Stand-in for Facebook Audience Network native ads (Xamarin.Facebook.Ads): LoadAd delivers a loaded ad with plain text fields to its listener, on the main thread;
+// a tap on the view registered for it opens the ad, sent to another app.
 using System;
 using System.Threading;
 using System.Threading.Tasks;
@@ -23,10 +24,12 @@ namespace Xamarin.Facebook.Ads {
 
 	public partial class NativeAd : Java.Lang.Object, IAd {
 		static int loaded;
+		readonly Context context;
 		readonly string placementId;
 		IAdListener listener;
+		int number;
 
-		public NativeAd (Context context, string placementId) { this.placementId = placementId; }
+		public NativeAd (Context context, string placementId) { this.context = context; this.placementId = placementId; }
 
 		public string AdTitle { get; private set; }
 		public string AdBody { get; private set; }
@@ -40,7 +43,7 @@ namespace Xamarin.Facebook.Ads {
 			context?.OperationStarted ();
 			Task.Delay (500).ContinueWith (_ => AndroidDevice.MainThread.Post (() => {
 				try {
-					int n = ++loaded;
+					int n = number = ++loaded;
 					AdTitle = "Sample ad " + n;
 					AdBody = "Ad " + n + " for placement " + placementId;
 					listener?.OnAdLoaded (this);
@@ -48,6 +51,19 @@ namespace Xamarin.Facebook.Ads {
 					context?.OperationCompleted ();
 				}
 			}));
+		}
+
+		// The view's taps are the ad's from now on: the listener hears of the click and the ad's page opens.
+		public void RegisterViewForInteraction (View view) => view.SetOnClickListener (new AdClick { Ad = this });
+
+		class AdClick : Java.Lang.Object, View.IOnClickListener {
+			public NativeAd Ad;
+
+			public void OnClick (View v)
+			{
+				Ad.listener?.OnAdClicked (Ad);
+				Ad.context.StartActivity (new Intent (Intent.ActionView, Android.Net.Uri.Parse ("http://ads.example/" + Ad.placementId + "/" + Ad.number)));
+			}
 		}
 
 		public sealed partial class MediaCacheFlag : Java.Lang.Enum {

@@ -155,14 +155,16 @@ namespace Zalreria.Tests.Screens
         }
 
         [Fact]
-        public async Task AddByUrlOfAListedSourceSubscribesToItOrSaysAlreadySubscribed()
+        public async Task AddByUrlOfAListedSourceSubscribesSwitchesItsRowAndReloadsTheSourcesPage()
         {
             Open();
             var s = Run("menu action_add", "type txtUrl juniper.example/rss", "tap btnSubscribe");
             Assert.Contains("You have successfully subscribed to Juniper Dispatch", s);
             Assert.Single(await Repository.GetSources("Juniper Dispatch"));
-            s = Run("tap OK", "menu action_add", "type txtUrl http://worldwire.example/rss", "tap btnSubscribe");
-            Assert.Contains("You are already subscribed to World Wire", s);
+            Assert.Contains("#btnDelete", Row(s, "Juniper Dispatch"));
+            s = Run("tap OK", "menu action_add", "type txtUrl http://juniper.example/rss", "tap btnSubscribe");
+            Assert.Contains("You are already subscribed to Juniper Dispatch", s);
+            Assert.Contains("Juniper Dispatch", Titles(Run("tap OK", "back")));
         }
 
         [Fact]

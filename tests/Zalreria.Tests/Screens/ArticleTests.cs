@@ -72,7 +72,7 @@ namespace Zalreria.Tests.Screens
         public void TopicAndSourceArticlesPageThroughTheirOwnLists()
         {
             Start();
-            Run("page 2", "item topicsGridView 2", "item gridview 0");
+            Run("page 2", "item topicsGridView 1", "item gridview 0");
             Assert.Contains("Byte Harbor", Line(Run("page 1"), "ObservableWebView"));
             Run("back", "back", "page 3", "item subsGrid 1", "item gridview 1");
             Assert.Contains("Byte Harbor", Line(Run("page 0"), "ObservableWebView"));

@@ -122,10 +122,24 @@ namespace Zalreria.Tests.Screens
         }
 
         [Fact]
-        public void WithFacebookInstalledThreeAdsAppearAtPositions4_14And24()
+        public void WithFacebookInstalledThreeAdsAppearAtPositions4_14And24AndATappedOneOpensTheAd()
         {
             Start("0,1,2", "com.facebook.katana");
             Assert.Equal(new[] { 4, 14, 24 }, AdRows(Rows("gridview")));
+            var screen = phone.Run("item gridview 4");
+            Assert.StartsWith("MainActivity", screen);
+            Assert.Contains("sent: android.intent.action.VIEW http://ads.example/", screen);
+        }
+
+        [Fact]
+        public void PagingAnArticleOfAStreamWithAdsMarksAndScrollsToItsRow()
+        {
+            Start("0,1,2", "com.facebook.katana");
+            // Row 5 is the fifth article (one ad above it); the article pager, without ads, goes on to the sixth, row 6.
+            Do("item gridview 5", "page 5");
+            var stream = phone.Run("back");
+            Assert.DoesNotContain("crash:", stream);
+            Assert.Contains("#gridview scrolled to item 6", stream);
         }
 
         [Fact]
@@ -200,11 +214,24 @@ namespace Zalreria.Tests.Screens
         public void TappingATopicOpensItsNewsWithNewsAndVideosTabs()
         {
             Start();
-            Assert.Contains("ImageView #imageView1 image boot_text_8\n        TextView #lblTopicName PHOTO & DESIGN", phone.Run("page 2"));
+            Assert.Contains("ImageView #imageView1 image boot_text_1\n        TextView #lblTopicName NEWS", phone.Run("page 2"));
             var screen = phone.Run("item topicsGridView 0");
             Assert.StartsWith("NewsActivity", screen);
             Assert.Contains("TextView #Title News", screen);
             Assert.Contains("TextView VIDEOS", screen);
+        }
+
+        [Fact]
+        public void TheTopicsPageListsTheTopicsWithSourcesAndATopicAddedLaterAfterARestart()
+        {
+            Start("7,9");
+            phone.Run("page 2");
+            List<string> Topics() => Rows("topicsGridView").Select(r => r.FindViewById<TextView>(Resource.Id.lblTopicName).Text).ToList();
+            Assert.Equal(new[] { "SPORTS", "FOOD & DRINK" }, Topics());
+            Do("tap tbAddSub", "tap btnAdd", "tap YES", "tap OK", "back");
+            Restart();
+            phone.Run("page 2");
+            Assert.Equal(new[] { "NEWS", "SPORTS", "FOOD & DRINK" }, Topics());
         }
 
         [Fact]
@@ -213,7 +240,7 @@ namespace Zalreria.Tests.Screens
             Start("0,3");
             await Repository.DeleteOldData(0);
             phone.Run("page 2");
-            var screen = phone.Run("item topicsGridView 3");
+            var screen = phone.Run("item topicsGridView 1");
             Assert.Contains("TextView #Title Auto", screen);
             Assert.DoesNotContain("TextView VIDEOS", screen);
             var news = await Repository.GetNews("Auto");
@@ -221,10 +248,20 @@ namespace Zalreria.Tests.Screens
             Assert.Equal(news.Count, Rows("gridview").Count);
         }
 
-        [Fact]
-        public void DraggedSourcesKeepTheirOrderAfterARestart()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void DraggedSourcesKeepTheirOrderAfterARestart(bool signedUp)
         {
-            Start();
+            if (signedUp)
+            {
+                phone = Env.Boot();
+                var user = Env.NewUser();
+                Do("tap btnCreateUser", "type txtUsername " + user, "type txtEmail " + user + "@mail.example",
+                    "type txtPassword secret1", "type txtRepeatPassword secret1", "tap btnSignUp", "item grdView 0", "tap btnNext");
+            }
+            else
+                Start();
             phone.Run("page 3");
             Assert.Equal(Sources().OrderBy(s => s), Sources());
             Do("drag subsGrid 10 0", "drag subsGrid 1 3");

@@ -135,6 +135,7 @@ namespace Zalreria.Tests.Screens
             Assert.Equal("ProgressBar #progressBar progress 100% (gone)", Line(s, "ProgressBar"));
             var page = Line(s, "WebView #webView1");
             Assert.StartsWith("WebView #webView1 Leaders meet for climate talks Compass Daily", page);
+            Assert.Equal(page, Line(phone.Run("rotate"), "WebView #webView1"));
             // The lead image moves to the top of the page and is taken out of the text.
             Assert.EndsWith("| images: http://newsfeed.example/images/tram-stop.png http://news-service.example/Logos/compassdaily.jpg http://newsfeed.example/images/ad-banner.png", page);
             Assert.Contains("sent: android.intent.action.VIEW " + id, phone.Run("menu Open original"));
