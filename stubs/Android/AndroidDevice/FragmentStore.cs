@@ -69,6 +69,7 @@ namespace AndroidDevice {
 			f.Removed = true;
 			Added.Remove (f);
 			Detach (f);
+			f.Host = null;
 		}
 
 		static void Detach (FragmentBase f)
@@ -138,6 +139,7 @@ namespace AndroidDevice {
 				} else {
 					f.OnDestroy ();
 					f.Removed = true;
+					f.Host = null;
 				}
 				if (f is DialogFragment d)
 					d.Hide ();

@@ -1,4 +1,4 @@
-// Stand-in for android.widget.TabHost and TabWidget: tabs with an indicator each; a tab's content is the intent of the activity it would host.
+// Stand-in for android.widget.TabHost and TabWidget: tabs with an indicator each (a label indicator holds the platform's title TextView); a tab's content is the intent of the activity it would host.
 using System;
 using System.Collections.Generic;
 using Android.App;
@@ -33,7 +33,7 @@ namespace Android.Widget {
 		{
 			tabs.Add (tabSpec);
 			var indicator = new LinearLayout (Context);
-			indicator.AddView (new TextView (Context) { Text = tabSpec.Label });
+			indicator.AddView (new TextView (Context) { Id = Android.Resource.Id.Title, Text = tabSpec.Label });
 			tabWidget.AddView (indicator);
 		}
 
