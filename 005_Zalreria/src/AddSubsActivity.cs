@@ -143,6 +143,8 @@ namespace Zalreria
 						AlertUser ("Success!", "You have successfully subscribed to " + sub.Name);
 						await RefreshGridView ();
 						SendBroadcast (new Intent ("REFRESHSUBS"));
+					} else {
+						AlertUser ("Error!", "Failed to add subscription due to a network problem!");
 					}
 				}
 				dialog.Dismiss ();
@@ -235,7 +237,9 @@ namespace Zalreria
 			var savedIds = (await Repository.GetNewsSources ()).Select (x => x.UniqueId).ToArray ();
 		
 			var list = new List<Subscription> ();
-			var baseLinqPath = await new StreamReader (Resources.OpenRawResource (Resource.Raw.subscriptions)).ReadToEndAsync ();
+			string baseLinqPath;
+			using (var reader = new StreamReader (Resources.OpenRawResource (Resource.Raw.subscriptions)))
+				baseLinqPath = await reader.ReadToEndAsync ();
 
 			var feeds = XDocument.Parse (baseLinqPath);
 

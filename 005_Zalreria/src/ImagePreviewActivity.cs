@@ -107,11 +107,11 @@ namespace Zalreria
         {
             try
             {
-                // The file name is the last URL segment, for example ".../pics/cat.png" gives
-                // "cat.png" and extension "png"; a name with no dot makes the whole name the
+                // The file name is the last URL segment, for example ".../pics/cat.PNG" gives
+                // "cat.PNG" and extension "png"; a name with no dot makes the whole name the
                 // extension, which then maps to JPEG.
                 string imageTitle = url.Split('/').Last();
-                string extension =  imageTitle.Split('.').Last();
+                string extension =  imageTitle.Split('.').Last().ToLower();
 
                 // Normally already filled in OnLoadingComplete; this re-encodes only if that
                 // produced nothing.
@@ -172,8 +172,7 @@ namespace Zalreria
             // save bitmap reference
             this.bitmap = bitmap;
 
-            // Lowercased here but not in SaveButton_Click, so "IMG.PNG" encodes as PNG here yet
-            // would fall back to JPEG if re-encoded on save.
+            // Lowercased here as in SaveButton_Click, so "IMG.PNG" is encoded and registered as PNG.
             var extension = url.ToLower().Split('.').Last();
             if (imageBytes == null)
                 imageBytes = BitmapToBytes(bitmap, extension);

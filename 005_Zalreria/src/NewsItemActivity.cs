@@ -51,7 +51,7 @@ namespace Zalreria
 			NewsItem = nl.First (x => x.UniqueId == url);
 
 			// Setup webView
-			webView1.Settings.JavaScriptEnabled = true;
+			webView1.Settings.JavaScriptEnabled = false;
 			webView1.SetWebViewClient (new WebViewClient ());
 			ChromeClient chromeClient = new ChromeClient () {
 				ProgressBar = ProgressBar,
@@ -70,7 +70,7 @@ namespace Zalreria
 				doc.LoadHtml (NewsItem.Content);
 
 				// Query the node(s) in the contents that contain the image matching the ImageUrl given.
-				var node = doc.DocumentNode.Descendants ("img").SingleOrDefault (x => x.Attributes.Contains ("src") && x.Attributes ["src"].Value == NewsItem.ImageUrl);
+				var node = doc.DocumentNode.Descendants ("img").FirstOrDefault (x => x.Attributes.Contains ("src") && x.Attributes ["src"].Value == NewsItem.ImageUrl);
 
 				// If there isn't one, find the first image.
 				if (node == null) {
@@ -216,7 +216,7 @@ namespace Zalreria
 			}
 
 			// Remove rest of Feedsportal
-			var feedflare = doc.DocumentNode.Descendants ("div").SingleOrDefault (x => 
+			var feedflare = doc.DocumentNode.Descendants ("div").FirstOrDefault (x => 
 				x.Attributes.Contains ("class") &&
 				x.Attributes ["class"].Value == "feedflare");
 

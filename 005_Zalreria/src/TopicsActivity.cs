@@ -57,7 +57,7 @@ namespace Zalreria
 			nextButton.Click += nextButton_Click;
 
 			// Loaded after the grid is wired up, so Subbies stays null until the raw resource is
-			// parsed; a tap on Next before then would fail in the Where call.
+			// parsed; a tap on Next before then loads it itself.
 			Subbies = await SubsFromFile(topics);
 		}
 
@@ -77,6 +77,9 @@ namespace Zalreria
 				AlertUser("At least one topic must be selected in order to proceed!");
 				return;
 			}
+
+			if (Subbies == null)
+				Subbies = await SubsFromFile(topics);
 
 			List<string> ids = new List<string>();
 			for (int i = 0; i < checkedArray.Size(); i++)
@@ -233,9 +236,9 @@ namespace Zalreria
 			var countries = new string[] {country, ""};
 
 			List<Subscription> zubz = new List<Subscription>();
-			var sr = new StreamReader(Resources.OpenRawResource(Resource.Raw.DefaultSubs));
-
-			string xml = await sr.ReadToEndAsync();
+			string xml;
+			using (var sr = new StreamReader(Resources.OpenRawResource(Resource.Raw.DefaultSubs)))
+				xml = await sr.ReadToEndAsync();
 			XDocument xdoc = XDocument.Parse(xml);
 
 			foreach (var cat in categories)

@@ -152,21 +152,19 @@ namespace Zalreria.Adapters
             var position = 0;
             if (imageUrl.EndsWith(".png"))
             {
-                // IndexOf finds the first match, so a URL with ".png" earlier in the path gets
-                // "_small" inserted there rather than before the final extension.
-                position = imageUrl.IndexOf(".png");
+                position = imageUrl.LastIndexOf(".png");
             }
             else if (imageUrl.EndsWith(".jpg"))
             {
-                position = imageUrl.IndexOf(".jpg");
+                position = imageUrl.LastIndexOf(".jpg");
             }
             else if (imageUrl.EndsWith(".jpeg"))
             {
-                position = imageUrl.IndexOf(".jpeg");
+                position = imageUrl.LastIndexOf(".jpeg");
             }
             else if (imageUrl.EndsWith(".gif"))
             {
-                position = imageUrl.IndexOf(".gif");
+                position = imageUrl.LastIndexOf(".gif");
             }
             else return imageUrl;
 

@@ -102,19 +102,19 @@ namespace Zalreria.Adapters
             var position = 0;
             if (imageUrl.EndsWith(".png"))
             {
-                position = imageUrl.IndexOf(".png");
+                position = imageUrl.LastIndexOf(".png");
             }
             else if (imageUrl.EndsWith(".jpg"))
             {
-                position = imageUrl.IndexOf(".jpg");
+                position = imageUrl.LastIndexOf(".jpg");
             }
             else if (imageUrl.EndsWith(".jpeg"))
             {
-                position = imageUrl.IndexOf(".jpeg");
+                position = imageUrl.LastIndexOf(".jpeg");
             }
             else if (imageUrl.EndsWith(".gif"))
             {
-                position = imageUrl.IndexOf(".gif");
+                position = imageUrl.LastIndexOf(".gif");
             }
             else return imageUrl;
                 
@@ -244,8 +244,8 @@ namespace Zalreria.Adapters
                 {
                     AlertUser("Failure", "Failed to unsubscribe from " + Sub.Name);
                 }
-                // Hide leaves the dialog alive, and each confirmation creates a new one.
-                barProgressDialog.Hide();
+                // Each confirmation creates a new dialog, so this one is dismissed.
+                barProgressDialog.Dismiss();
             }
         }
 

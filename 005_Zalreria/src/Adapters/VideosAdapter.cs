@@ -110,13 +110,13 @@ namespace Zalreria.Adapters
 		{
 			int index = 0;
 			if (imageUrl.EndsWith (".png")) {
-				index = imageUrl.IndexOf (".png");
+				index = imageUrl.LastIndexOf (".png");
 			} else if (imageUrl.EndsWith (".jpg")) {
-				index = imageUrl.IndexOf (".jpg");
+				index = imageUrl.LastIndexOf (".jpg");
 			} else if (imageUrl.EndsWith (".jpeg")) {
-				index = imageUrl.IndexOf (".jpeg");
+				index = imageUrl.LastIndexOf (".jpeg");
 			} else if (imageUrl.EndsWith (".gif")) {
-				index = imageUrl.IndexOf (".gif");
+				index = imageUrl.LastIndexOf (".gif");
 			} else
 				return imageUrl;
 

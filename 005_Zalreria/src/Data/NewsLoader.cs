@@ -268,7 +268,7 @@ namespace Zalreria.Data
                 if (feedArticles.Count() > 0) //Only if there are actual articles, else keep Random date
                 {
                     type = "old";
-                    dateTime = feedArticles.Select(x => x.PublishDate).Where(x => x < DateTime.Now).Min();
+                    dateTime = feedArticles.Select(x => x.PublishDate).Where(x => x < DateTime.Now).DefaultIfEmpty(dateTime).Min();
                 }
             }
 
@@ -276,13 +276,13 @@ namespace Zalreria.Data
             {
                 type = "old";
                 var localVideos = await Repository.GetVideos();
-                dateTime = localVideos.Select(x => x.PublishDate).Where(x => x < DateTime.Now).Min();
+                dateTime = localVideos.Select(x => x.PublishDate).Where(x => x < DateTime.Now).DefaultIfEmpty(dateTime).Min();
             }
             else if (topic == "all")
             {
                 type = "old";
                 var localNews = await Repository.GetNews();
-                dateTime = localNews.Select(x => x.PublishDate).Where(x => x < DateTime.Now).Min();
+                dateTime = localNews.Select(x => x.PublishDate).Where(x => x < DateTime.Now).DefaultIfEmpty(dateTime).Min();
             }
         }
 
@@ -407,8 +407,9 @@ namespace Zalreria.Data
             }
             catch
             {
-                // If parsing fails, the untouched content is used, trimmed.
-                return htmlContent.Trim();
+                // If parsing fails, the untouched content is used, trimmed; no content gives an
+                // empty paragraph.
+                return (htmlContent ?? string.Empty).Trim();
             }
         }
 
@@ -426,7 +427,7 @@ namespace Zalreria.Data
                 // Get all the Images
                 var qry = doc.DocumentNode.Descendants()
                     .Where(x => x.Name == "img")
-                    .Where(x => x.ChildAttributes("src").First().Value.Contains(".jpg") || x.ChildAttributes("src").First().Value.Contains(".png"));
+                    .Where(x => x.GetAttributeValue("src", "").Contains(".jpg") || x.GetAttributeValue("src", "").Contains(".png"));
 
                 foreach (var imgTag in qry)
                 {
@@ -488,7 +489,9 @@ namespace Zalreria.Data
 
         private static async Task<List<Subscription>> SubsFromFile(Context context)
         {
-            string content = await new StreamReader(context.Resources.OpenRawResource(Resource.Raw.subscriptions)).ReadToEndAsync();
+            string content;
+            using (var reader = new StreamReader(context.Resources.OpenRawResource(Resource.Raw.subscriptions)))
+                content = await reader.ReadToEndAsync();
 
             // Every Subscription element needs Name, Link, Description, Image and Category
             // attributes. A missing one makes Value throw. The entries are ordered by name and

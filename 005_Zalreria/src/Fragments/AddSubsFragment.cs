@@ -54,11 +54,11 @@ namespace Zalreria.Fragments
 
         private void ChangeTheme(TabHost tabHost)
         {
-            // Each indicator is expected to contain a TextView with the id title.
+            // Each indicator set from a string holds the platform's title TextView.
             for (int i = 0; i < tabHost.TabWidget.ChildCount; i++)
             {
                 tabHost.TabWidget.GetChildAt(i).SetBackgroundColor(Color.White);
-                (tabHost.TabWidget.GetChildAt(i).FindViewById(Resource.Id.title) as TextView).SetTextColor(Color.Black);
+                (tabHost.TabWidget.GetChildAt(i).FindViewById(Android.Resource.Id.Title) as TextView).SetTextColor(Color.Black);
             }
         }
     }

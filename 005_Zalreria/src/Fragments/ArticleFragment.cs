@@ -44,6 +44,7 @@ namespace Zalreria.Fragments
                 // After a restore, the item is reloaded by the UniqueId saved under "newsUrl".
                 NewsItem = await Repository.GetNewsItem(savedInstanceState.GetString("newsUrl"));
             }
+            if (!IsAdded) return;
 
             // Sets the width of the fragment based on its orientaion.
             int width = 90;
@@ -59,6 +60,7 @@ namespace Zalreria.Fragments
             string FontSize = PreferenceManager.GetDefaultSharedPreferences(Activity).GetString("FONT_SIZE", "medium");
 
             string mainimage = string.Empty;
+            string content = NewsItem.Content;
 
             // Only in portrait, the lead image is moved out of the content and shown full width
             // above the title, so it does not appear twice.
@@ -67,10 +69,10 @@ namespace Zalreria.Fragments
                 var doc = new HtmlDocument();
                 doc.LoadHtml(NewsItem.Content);
 
-                // Prefers the img whose src equals ImageUrl and otherwise falls back to the first
-                // img. SingleOrDefault throws if more than one img matches.
+                // Prefers the first img whose src equals ImageUrl and otherwise falls back to the
+                // first img.
                 var imgNode = doc.DocumentNode.Descendants("img")
-                                  .SingleOrDefault(x => x.Attributes.Contains("src") && 
+                                  .FirstOrDefault(x => x.Attributes.Contains("src") && 
                                                    x.Attributes["src"].Value == NewsItem.ImageUrl) ??
                               doc.DocumentNode.Descendants("img").FirstOrDefault();
 
@@ -79,9 +81,9 @@ namespace Zalreria.Fragments
                     imgNode.Remove();
 
                 mainimage = string.Format("<img src=\"{0}\" style=\"width:100%;\" />", NewsItem.ImageUrl);
-                // This rewrites the item's own Content, so the stored item no longer holds the
-                // removed image.
-                NewsItem.Content = doc.DocumentNode.OuterHtml;
+                // Only this page's copy loses the image; the item's own Content stays whole for a
+                // rebuilt view.
+                content = doc.DocumentNode.OuterHtml;
             }
 
             // The header is a 30px source icon next to the source name and the time since
@@ -96,9 +98,9 @@ namespace Zalreria.Fragments
             string desiredHtml = "<head><meta name=\"viewport\" content=\"width=device-width, user-scalable=no\" /><title></title><style type=\"text/css\">@font-face { font-family: 'SegoeWP'; src: url('fonts/Regular.ttf'); font-weight: normal; } " +
                 "#mainDiv { width:" + width + "%; margin:auto; padding-top:5px; } a:link {color:#CC0033; text-decoration:none;} body {margin:0; font-family: SegoeWP; color:#373737; font-size:" + FontSize + ";} iframe { max-width:100%; }/*#xrForm, */#xrButton { height:50px; } #xrDiv { text-align:center; } #xrButton:focus {outline:none;} #xrButton { border-radius: 1px;border: 0px solid white; background-color: #BBBBBB; color: #4D4D4D; padding:10px 35px 10px 35px; font-size: large; }</style></head>";
             
-            desiredHtml += string.Format("<body>{0}<div id=\"mainDiv\"><h2>{1}</h2>{2}{3}</div></body>", mainimage, NewsItem.Title, header, NewsItem.Content);
+            desiredHtml += string.Format("<body>{0}<div id=\"mainDiv\"><h2>{1}</h2>{2}{3}</div></body>", mainimage, NewsItem.Title, header, content);
             
-            desiredHtml = string.Format("<body>{0}<div id=\"mainDiv\"><h2>{1}</h2>{2}{3}</div></body>", mainimage, NewsItem.Title, header, NewsItem.Content);
+            desiredHtml = string.Format("<body>{0}<div id=\"mainDiv\"><h2>{1}</h2>{2}{3}</div></body>", mainimage, NewsItem.Title, header, content);
             // Runs over the whole page, so the lead image and the header icon also lose their own
             // style and get max-width:100%.
             desiredHtml = FormatHtmlImages(desiredHtml);
@@ -156,8 +158,7 @@ namespace Zalreria.Fragments
                 }
             }
 
-            // SingleOrDefault throws if the content has more than one such div.
-            var divNode = doc.DocumentNode.Descendants("div").SingleOrDefault(x => x.Attributes.Contains("class") && x.Attributes["class"].Value == "feedflare");
+            var divNode = doc.DocumentNode.Descendants("div").FirstOrDefault(x => x.Attributes.Contains("class") && x.Attributes["class"].Value == "feedflare");
             if (divNode != null)
                 divNode.Remove();
 

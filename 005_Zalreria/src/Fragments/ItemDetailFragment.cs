@@ -113,7 +113,7 @@ namespace Zalreria.Fragments
 			if (savedInstanceState != null)
 				NewsItem = await Repository.GetNewsItem(savedInstanceState.GetString("newsUrl"));
 			
-			webView1.Settings.JavaScriptEnabled = true;
+			webView1.Settings.JavaScriptEnabled = false;
 			webView1.SetLayerType (LayerType.Software, null);
 			webView1.SetWebViewClient(new MyWebViewClient() { Progress = secondPB });
 			int width = 90;
@@ -169,7 +169,7 @@ namespace Zalreria.Fragments
 
 			string htmlSource = "<table style=\"width: 100%;\"><tr><td style=\" width:30px; height:30px;\">";
 			htmlSource += String.Format("<img src=\"{0}\" style=\" width: 30px; height: 30px; vertical-align: middle;\" /></td>", GetSmallFilename(NewsItem.SubImage) );
-			htmlSource += "<td align=\"left\" style=\"white-space: nowrap;\"><span style=\"font-weight:bold; font-size: small;\" >" + NewsItem.SourceName + "</span><br /><span style=\"color:#CC0033; font-size: small;\">" + TimePassedConverter.Convert(NewsItem.PublishDate) + "</span></td></tr></table>";
+			htmlSource += "<td align=\"left\" style=\"white-space: nowrap;\"><span style=\"font-weight:bold; font-size: small;\" >" + System.Net.WebUtility.HtmlEncode(NewsItem.SourceName) + "</span><br /><span style=\"color:#CC0033; font-size: small;\">" + TimePassedConverter.Convert(NewsItem.PublishDate) + "</span></td></tr></table>";
 
 			string s = "<div id=\"xrDiv\"><form id=\"xrForm\"action=\"" + NewsItem.UniqueId + "\"><input id=\"xrButton\" type=\"submit\" value=\"View original article\"/></form></div>";
 
@@ -180,7 +180,7 @@ namespace Zalreria.Fragments
 			html += "/*#xrForm, */#xrButton { height:50px; } #xrDiv { text-align:center; } #xrButton:focus {outline:none;} #xrButton { border-radius: 1px;border: 0px solid white; background-color: #BBBBBB; color: #4D4D4D; padding:10px 35px 10px 35px; font-size: large; }";
 			html += "</style></head>";
 			html += "<body>" + spacer;
-			html += String.Format("<div id=\"mainDiv\"><h2>{0}</h2>{1}{2}{3}</div></body>", NewsItem.Title, htmlSource, NewsItem.Content, s);
+			html += String.Format("<div id=\"mainDiv\"><h2>{0}</h2>{1}{2}{3}</div></body>", System.Net.WebUtility.HtmlEncode(NewsItem.Title), htmlSource, NewsItem.Content, s);
 
 			html = FormatHtmlImages(html);
 
@@ -345,13 +345,13 @@ namespace Zalreria.Fragments
 		{
 			int index = 0;
 			if (imageUrl.EndsWith(".png"))
-				index = imageUrl.IndexOf(".png");
+				index = imageUrl.LastIndexOf(".png");
 			else if (imageUrl.EndsWith(".jpg"))
-				index = imageUrl.IndexOf(".jpg");
+				index = imageUrl.LastIndexOf(".jpg");
 			else if (imageUrl.EndsWith(".jpeg"))
-				index = imageUrl.IndexOf(".jpeg");
+				index = imageUrl.LastIndexOf(".jpeg");
 			else if (imageUrl.EndsWith(".gif"))
-				index = imageUrl.IndexOf(".gif");
+				index = imageUrl.LastIndexOf(".gif");
 			else
 				return imageUrl;
 
@@ -398,7 +398,7 @@ namespace Zalreria.Fragments
 				}
 			}
 
-			var desc = doc.DocumentNode.Descendants("div").SingleOrDefault(x => x.Attributes.Contains("class") && x.Attributes["class"].Value == "feedflare");
+			var desc = doc.DocumentNode.Descendants("div").FirstOrDefault(x => x.Attributes.Contains("class") && x.Attributes["class"].Value == "feedflare");
 			if (desc != null)
 				desc.Remove();
 

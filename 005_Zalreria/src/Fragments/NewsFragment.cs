@@ -108,12 +108,13 @@ namespace Zalreria.Fragments
 		{
 			base.OnCreate (savedInstanceState);
 			// This is registered in OnCreate and unregistered in OnDestroy, so the receiver lives
-			// as long as the fragment, not just while its view exists.
+			// as long as the fragment, not just while its view exists. The application context
+			// holds it, since the retained fragment outlives its first activity.
 			scrollReceiver = new ScrollReceiver {Frag = this};
 			var intentFilter = new IntentFilter();
 			intentFilter.AddAction("SCROLL_NEWS");
 			intentFilter.AddAction("ADS_LOADED");
-			Activity.RegisterReceiver(scrollReceiver,intentFilter);
+			Activity.ApplicationContext.RegisterReceiver(scrollReceiver,intentFilter);
 		}
 
 		public override View OnCreateView (Android.Views.LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -207,8 +208,8 @@ namespace Zalreria.Fragments
 		
 		/// <summary>
 		/// On a fresh start this shows the cached rows first and then fetches from the network.
-		/// When state is restored it only rebuilds from the repository and keeps the saved
-		/// isLoading flag.
+		/// When state is restored it rebuilds from the repository, keeps the saved isLoading flag
+		/// and refreshes when a load was pending.
 		/// </summary>
 		async Task PopulateFragment (Bundle savedInstanceState)
 		{
@@ -276,7 +277,7 @@ namespace Zalreria.Fragments
 					if (isLoading) 
 					{
 						swipeLayout.Refreshing = true;
-						Feeds = (await NewsLoader.GetFeedsByTopic(Topic,numArticles)).ToList<Java.Lang.Object>();
+						Feeds = (await NewsLoader.GetFeedsByTopic(Topic,numArticles))?.ToList<Java.Lang.Object>();
 						// The fragment may have been detached during the await. This return leaves
 						// Refreshing and isLoading untouched.
 						if (!IsAdded) return;
@@ -310,7 +311,7 @@ namespace Zalreria.Fragments
 						
 					if (isLoading) 
 					{
-						Feeds = (await NewsLoader.GetFeedsByTopic(Topic,numArticles)).ToList<Java.Lang.Object>();
+						Feeds = (await NewsLoader.GetFeedsByTopic(Topic,numArticles))?.ToList<Java.Lang.Object>();
 					    if (!IsAdded) return;
 					    if (Feeds != null)
 						{
@@ -363,6 +364,8 @@ namespace Zalreria.Fragments
 				{
 					swipeLayout.Enabled = true;
 					swipeLayout.Refreshing = true;
+					// The load that was pending when the state was saved is started again.
+					OnRefresh ();
 				}
 			}
 		}
@@ -467,7 +470,7 @@ namespace Zalreria.Fragments
 			// not crash teardown.
 			try 
 			{				
-				Activity.UnregisterReceiver(scrollReceiver);
+				Activity.ApplicationContext.UnregisterReceiver(scrollReceiver);
 			} 
 			catch 
 			{}
@@ -572,6 +575,7 @@ namespace Zalreria.Fragments
 					   Fragment.Feeds = (await Repository.GetNews (null)).ToList<Java.Lang.Object> ();	
 					}
 					Fragment.streamAdapter = new StreamAdapter (Fragment.Activity, Fragment.Feeds);
+					Fragment.SetAdapter ();
 					Fragment.streamAdapter.NotifyDataSetChanged ();					
 				Fragment.swipeLayout.Refreshing = false;
 			}
@@ -596,9 +600,8 @@ namespace Zalreria.Fragments
 			else 
 			{
 				var newFeeds = await NewsLoader.GetFeedsByTopic(Topic,numArticles);
-				var feeds = newFeeds.ToList<Java.Lang.Object>();
-				// ToList never returns null, so the alert branch is not reached. A null result
-				// from GetFeedsByTopic throws earlier, in ToList.
+				// A null result from GetFeedsByTopic means the load failed.
+				var feeds = newFeeds?.ToList<Java.Lang.Object>();
 				if (feeds != null) 
 				{
 					Feeds = feeds;

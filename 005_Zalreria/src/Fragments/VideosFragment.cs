@@ -165,8 +165,8 @@ namespace Zalreria.Fragments
 
 		/// <summary>
 		/// With no saved state, this loads stored items, then fetches from the network while
-		/// isLoading is true. With saved state, it shows only stored items and restores the loading
-		/// flag and scroll position.
+		/// isLoading is true. With saved state, it shows stored items, restores the loading flag and
+		/// scroll position, and refreshes when a load was pending.
 		/// </summary>
 		private async Task PopulateFragment(Bundle savedInstanceState)
 		{
@@ -258,10 +258,9 @@ namespace Zalreria.Fragments
 						
 					}
 
-					// This check also runs after the "Videos" branch. When that load failed but
-					// older Feeds are non-null, isLoading is cleared anyway and the adapter is
-					// rebuilt.
-					if (Feeds != null && IsAdded)
+					// This check also runs after the "Videos" branch, whose failure was already
+					// alerted and keeps isLoading.
+					if (Feeds != null && IsAdded && !(Topic == "Videos" && isLoading))
 					{
 						isLoading = false;
 						videosAdapter = new Zalreria.Adapters.VideosAdapter(
@@ -274,7 +273,7 @@ namespace Zalreria.Fragments
 							(this.Activity as MainActivity).PageListener.ShowToolbar();
 						}
 					}
-					else
+					else if (Topic != "Videos")
 					{
 						if (IsAdded)
 						{
@@ -315,8 +314,9 @@ namespace Zalreria.Fragments
 				if (isLoading)
 				{
 					swipeLayout.Enabled = true;
-					// Only the spinner is restored here; no fetch is started on this path.
+					// The spinner is restored and the load that was pending is started again.
 					swipeLayout.Refreshing = true;
+					OnRefresh();
 				}
 
 				if (mListState != null)
@@ -375,14 +375,15 @@ namespace Zalreria.Fragments
 			// Grabbing articles for general news fragment, fetches ALL news topics for most recent articles
 			if (Topic == "Videos")
 			{
-				// Same flow as the first load. A failed "Videos" load can still reach the success
-				// branch below if Feeds held earlier data, and then both paths run.
+				// Same flow as the first load. A failed "Videos" load is alerted here and skips
+				// the branches below.
 				isLoading = !(await Data.NewsLoader.LoadVideos(numArticles));
 
 				if (!isLoading)
 				{
 					this.Feeds = await Data.Repository.GetVideos();
 				}
+				if (!IsAdded) return;
 
 				if (!isLoading)
 				{
@@ -409,9 +410,9 @@ namespace Zalreria.Fragments
 					this.Feeds = await Data.NewsLoader.GetFeedsByTopic(Topic + "-vids", this.numArticles);
 				}
 			}           
-			
+			if (!IsAdded) return;
 
-			if (this.Feeds != null)
+			if (this.Feeds != null && !(Topic == "Videos" && isLoading))
 			{
 				isLoading = false;
 				videosAdapter = new Zalreria.Adapters.VideosAdapter(
@@ -419,7 +420,7 @@ namespace Zalreria.Fragments
 
 				gridView.Adapter = videosAdapter;
 			}
-			else
+			else if (Topic != "Videos")
 			{
 				this.AlertUser("Failure", "Failed to load items. Please check your internet connection and try again");
 			}

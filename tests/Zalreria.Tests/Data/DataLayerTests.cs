@@ -64,6 +64,9 @@ namespace Zalreria.Tests.Data
             var source = await NewsLoader.GetFeedsByTopic("http://compassdaily.example/world/rss", 20);
             Assert.NotEmpty(source);
             Assert.All(source, f => Assert.Equal("http://compassdaily.example/world/rss", f.SourceLink));
+            // No videos stored yet: the paging date falls back instead of failing.
+            await NewsLoader.Subscribe("Reel Talk", phone.CurrentActivity);
+            Assert.NotNull(await NewsLoader.GetFeedsByTopic("ytvids", 20));
         }
 
         [Fact]
@@ -114,6 +117,15 @@ namespace Zalreria.Tests.Data
             Assert.Equal("The council approved the plan by nine votes to four.", compass.Subtitle);
             Assert.Null(news["http://compassdaily.example/articles/harbour-lights-return-after-storm-31"].ImageUrl);
             Assert.Equal("large", news["http://compassdaily.example/articles/election-turnout-hits-record-21"].ImageType);
+        }
+
+        [Fact]
+        public async Task ProcessFeedsGivesAnArticleWithoutContentAnEmptyContentAndSubtitle()
+        {
+            await Repository.SaveSubscriptions(new[] { new Subscription { UniqueId = "http://gardengate.example/feed", Name = "Garden Gate", Category = "Life" } });
+            Assert.True(await NewsLoader.LoadNews(20));
+            var frost = await Repository.GetNewsItem("http://gardengate.example/articles/first-frost-on-the-roses-572");
+            Assert.Equal(("", ""), (frost.Content, frost.Subtitle));
         }
 
         [Fact]

@@ -102,6 +102,20 @@ namespace Zalreria.Tests.Screens
         }
 
         [Fact]
+        public async Task AnArticleWithATagNameInItsTitleAndTwoFeedflareBlocksShowsItsPage()
+        {
+            Start();
+            const string id = "http://lanternworld.example/articles/the-canvas-element-turns-20-49";
+            await Repository.SaveFeeds(new[] { new FeedItem { UniqueId = id, SourceLink = "http://lanternworld.example/rss", SourceName = "Lantern World",
+                Category = "News", SubImage = "http://news-service.example/Logos/lanternworld.gif", Subtitle = "", PublishDate = DateTime.UtcNow,
+                Title = "The <canvas> element turns 20", Content = "<p>Drawing on the web.</p><div class=\"feedflare\">a</div><div class=\"feedflare\">b</div>" } });
+            Run("refresh gridview");
+            var screen = Open(id);
+            Assert.DoesNotContain("crash:", screen);
+            Assert.Contains("The <canvas> element turns 20 Lantern World", Line(screen, "ObservableWebView"));
+        }
+
+        [Fact]
         public async Task IntroAnimationBringsTheWebViewIn()
         {
             Start();

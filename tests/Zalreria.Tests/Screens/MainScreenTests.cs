@@ -7,8 +7,10 @@ using Android.Views;
 using Android.Widget;
 using AndroidDevice;
 using Xunit;
+using Zalreria.Adapters;
 using Zalreria.Code;
 using Zalreria.Data;
+using Zalreria.Fragments;
 
 namespace Zalreria.Tests.Screens
 {
@@ -105,20 +107,21 @@ namespace Zalreria.Tests.Screens
         }
 
         [Fact]
-        public void WithTheServiceStoppedTheStoredArticlesShowWithTheFailureAlert()
+        public async Task WithTheServiceStoppedTheStoredArticlesShowWithTheFailureAlertAndARotationLoadsAgain()
         {
             Start();
             Env.StopService();
-            try
-            {
-                var screen = phone.Run("start MainActivity");
-                Assert.Contains("Failed to load articles. Please check your internet connection and try again", screen);
-                Assert.Contains("#title Harbour lights return after storm", screen);
-            }
-            finally
-            {
-                Env.Serve();
-            }
+            var screen = phone.Run("start MainActivity");
+            Assert.Contains("Failed to load articles. Please check your internet connection and try again", screen);
+            Assert.Contains("Failed to load videos. Please check your internet connection and try again", screen);
+            Assert.Contains("#title Harbour lights return after storm", screen);
+            Env.Serve();
+            // With nothing stored any more, only the loads started again after the rotation fill the two pages.
+            await Repository.DeleteOldData(0);
+            Do("tap OK", "tap OK", "rotate");
+            Assert.NotEmpty(Rows("gridview"));
+            phone.Run("page 1");
+            Assert.NotEmpty(Rows("content_layout"));
         }
 
         [Fact]
@@ -140,6 +143,28 @@ namespace Zalreria.Tests.Screens
             var stream = phone.Run("back");
             Assert.DoesNotContain("crash:", stream);
             Assert.Contains("#gridview scrolled to item 6", stream);
+        }
+
+        [Fact]
+        public void AfterARotationPagingAnArticleStillScrollsTheStreamToItsRow()
+        {
+            Start();
+            Do("rotate", "item gridview 1", "page 3");
+            Assert.Contains("#gridview scrolled to item 3", phone.Run("back"));
+        }
+
+        [Fact]
+        public async Task ATopicWithTheServiceStoppedGivesTheFailureAlertOnOpeningAndOnRefresh()
+        {
+            Start("0,3");
+            await Repository.DeleteOldData(0);
+            phone.Run("page 2");
+            Env.StopService();
+            foreach (var screen in new[] { phone.Run("item topicsGridView 1"), Do("tap OK", "refresh gridview") })
+            {
+                Assert.Contains("Failed to load articles", screen);
+                Assert.DoesNotContain("crash:", screen);
+            }
         }
 
         [Fact]
@@ -181,6 +206,19 @@ namespace Zalreria.Tests.Screens
             var screen = Do("page 1", "item content_layout 0");
             Assert.Matches(@"YouTubePlayerView #myPlayer playing \S{11}, fullscreen", screen);
             Assert.Contains("action=Play Video", screen);
+        }
+
+        [Fact]
+        public void LeavingDuringAFailingVideosRefreshNeitherAlertsNorCrashes()
+        {
+            Start();
+            var videos = ((MainPagerAdapter)((Android.Support.V4.View.ViewPager)phone.Find("mainPager")).Adapter).Fragments.OfType<VideosFragment>().Single();
+            Env.StopService();
+            // The refresh is pulled, then the screen is left before its load ends.
+            MainThread.Send(() => { phone.CurrentActivity.Finish(); videos.OnRefresh(); });
+            var screen = phone.Run("screen");
+            Assert.DoesNotContain("crash:", screen);
+            Assert.DoesNotContain("Failed to load", screen);
         }
 
         [Fact]
