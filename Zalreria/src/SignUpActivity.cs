@@ -74,7 +74,7 @@ namespace Zalreria
 			user.Password = ServiceHelper.GetHash(txtPassword.Text);
 			user.Email = txtEmail.Text.Trim();
 
-			ProgressDialog dialog = new ProgressDialog(this, 2131362136);
+			ProgressDialog dialog = new ProgressDialog(this, Resource.Style.AppCompatAlertDialogStyle);
 			dialog.SetMessage("Creating user. Please wait...");
 			dialog.SetCancelable(false);
 			dialog.SetProgressStyle(ProgressDialogStyle.Spinner);
@@ -131,7 +131,7 @@ namespace Zalreria
 
 		private void AlertUser(string title, string message)
 		{
-			var alert = new Android.Support.V7.App.AlertDialog.Builder(this, 2131362136);
+			var alert = new Android.Support.V7.App.AlertDialog.Builder(this, Resource.Style.AppCompatAlertDialogStyle);
 			alert.SetTitle(title);
 			alert.SetMessage(message);
 			alert.SetPositiveButton("OK", new EmptyDialogClickListener());

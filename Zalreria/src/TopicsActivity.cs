@@ -92,7 +92,7 @@ namespace Zalreria
 				ids.AddRange(enumerable);
 			}
 
-			var dialog = new ProgressDialog(this, 2131362136);
+			var dialog = new ProgressDialog(this, Resource.Style.AppCompatAlertDialogStyle);
 			dialog.SetMessage("Please wait");
 			dialog.SetCancelable(false);
 			dialog.SetProgressStyle(ProgressDialogStyle.Spinner);
