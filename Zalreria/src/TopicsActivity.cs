@@ -88,8 +88,8 @@ namespace Zalreria
 				string topic = topics[checkedArray.KeyAt(i)];
 				// Ids are URL-encoded here because the server calls receive them as sent; several
 				// sources with one topic produce several ids.
-				var enumerable = Subbies.Where(x => x.Category == topic).Select(x => WebUtility.UrlEncode(x.UniqueId));
-				ids.AddRange(enumerable);
+				var topicIds = Subbies.Where(x => x.Category == topic).Select(x => WebUtility.UrlEncode(x.UniqueId));
+				ids.AddRange(topicIds);
 			}
 
 			var dialog = new ProgressDialog(this, Resource.Style.AppCompatAlertDialogStyle);
@@ -213,16 +213,16 @@ namespace Zalreria
 		{
 			// Adds 10 to each of R, G and B after averaging them, a slight shift toward white;
 			// alpha passes through unchanged.
-			float darken = 10;
+			float brightness = 10;
 
-			ColorMatrixColorFilter CM = new ColorMatrixColorFilter(new float[]
+			ColorMatrixColorFilter filter = new ColorMatrixColorFilter(new float[]
 				{
-				    0.33f, 0.33f, 0.33f, 0, darken,
-				    0.33f, 0.33f, 0.33f, 0, darken,
-				    0.33f, 0.33f, 0.33f, 0, darken,
+				    0.33f, 0.33f, 0.33f, 0, brightness,
+				    0.33f, 0.33f, 0.33f, 0, brightness,
+				    0.33f, 0.33f, 0.33f, 0, brightness,
 				    0, 0, 0, 1, 0
 			    });
-			iv.SetColorFilter(CM);
+			iv.SetColorFilter(filter);
 		}
 		
 		/// <summary>
@@ -235,7 +235,7 @@ namespace Zalreria
 			// This array is never read below.
 			var countries = new string[] {country, ""};
 
-			List<Subscription> zubz = new List<Subscription>();
+			List<Subscription> subs = new List<Subscription>();
 			string xml;
 			using (var sr = new StreamReader(Resources.OpenRawResource(Resource.Raw.DefaultSubs)))
 				xml = await sr.ReadToEndAsync();
@@ -247,7 +247,7 @@ namespace Zalreria
 				// This Random is never used; the choice is by order, not chance.
 				Random rand = new Random();
 
-				var enumerable = xdoc.Element("Subscriptions").Elements("Subscription")
+				var generalSubs = xdoc.Element("Subscriptions").Elements("Subscription")
 				            .Where(x => x.Attribute("Category").Value == cat && x.Attribute("Country") == null)
 				            .Select(x => new Subscription
 					        {
@@ -257,12 +257,12 @@ namespace Zalreria
 							    Category = cat
 					        });
 
-				subList = enumerable.ToList();
+				subList = generalSubs.ToList();
 
 				var firstPicks = new List<string>();
 				if (!string.IsNullOrEmpty(country))
 				{
-					var ezee = xdoc.Element("Subscriptions").Elements("Subscription")
+					var countrySubs = xdoc.Element("Subscriptions").Elements("Subscription")
 					              .Where(x => x.Attribute("Category").Value == cat && x.Attribute("Country") != null && x.Attribute("Country").Value == country)
 					              .Select(x => new Subscription
 										  {
@@ -272,25 +272,25 @@ namespace Zalreria
 											  Category = cat
 											  
 										  });
-					subList.AddRange(ezee);
-					// Enumerating ezee again builds fresh Subscription objects; only the names are
+					subList.AddRange(countrySubs);
+					// Enumerating countrySubs again builds fresh Subscription objects; only the names are
 					// used, so that is harmless.
-					firstPicks = ezee.Select(x => x.Name).Distinct().ToList();
+					firstPicks = countrySubs.Select(x => x.Name).Distinct().ToList();
 				}
 
 				// Example: 3 country names plus 12 general ones give 15, and Take(10) keeps the 3
 				// country names and the first 7 general ones.
-				firstPicks.AddRange(enumerable.Select(x => x.Name).Distinct().ToList());
+				firstPicks.AddRange(generalSubs.Select(x => x.Name).Distinct().ToList());
 
 				IEnumerable<string> firstNames = firstPicks.Take(10);
 
 				// firstNames is lazy over firstPicks; it is evaluated here, when AddRange
 				// enumerates.
-				var zubs = subList.Where(x => firstNames.Contains(x.Name));
-				zubz.AddRange(zubs);
+				var picked = subList.Where(x => firstNames.Contains(x.Name));
+				subs.AddRange(picked);
 			}
 
-			return zubz;
+			return subs;
 		}
 
 		private string GetDeviceCountry()
