@@ -137,8 +137,7 @@ namespace Zalreria
 				if (sub.Subscribed) {
 					AlertUser ("Conflict", "You are already subscribed to " + sub.Name);
 				} else {
-					var response = await NewsLoader.Subscribe (sub.Name, this);
-					result = response;
+					result = await NewsLoader.Subscribe (sub.Name, this);
 					if (result) {
 						AlertUser ("Success!", "You have successfully subscribed to " + sub.Name);
 						await RefreshGridView ();
@@ -153,11 +152,9 @@ namespace Zalreria
 
 			//Check if logged in
 			if (!string.IsNullOrEmpty (ServiceHelper.EncryptedUsername)) {
-				var response = await ServiceHelper.AddSubscriptions (urls);	
-				result = response;
+				result = await ServiceHelper.AddSubscriptions (urls);	
 			} else {
-				var response = await ServiceHelper.AddSubscriptionsAlt (urls);
-				result = response;
+				result = await ServiceHelper.AddSubscriptionsAlt (urls);
 			}
 
 			// The spinner closes before the follow-up lookup, so that request runs with no
@@ -167,9 +164,8 @@ namespace Zalreria
 			if (result) {
 
 				var response = await ServiceHelper.GetSubsAlt (JSONHelper.SerializeJSON(urls));
-				var result2 = response;
-				if (result2 != null) {
-					var subitems = ParseSubscriptions (result2);
+				if (response != null) {
+					var subitems = ParseSubscriptions (response);
 
 					await Repository.SaveSubscriptions(subitems);
 
@@ -209,9 +205,9 @@ namespace Zalreria
 		/// error.
 		/// </summary>
 		public static List<Subscription> ParseSubscriptions(string json) {
-			var jObject = JArray.Parse(json);
+			var jArray = JArray.Parse(json);
 
-			return jObject.Children ().Select (x => new Subscription{ 
+			return jArray.Children ().Select (x => new Subscription{ 
 				UniqueId = (string)x["UniqueId"], 
 				Name = (string)x["Name"],
 				Category = (string)x["Category"],
@@ -237,11 +233,11 @@ namespace Zalreria
 			var savedIds = (await Repository.GetNewsSources ()).Select (x => x.UniqueId).ToArray ();
 		
 			var list = new List<Subscription> ();
-			string baseLinqPath;
+			string xml;
 			using (var reader = new StreamReader (Resources.OpenRawResource (Resource.Raw.subscriptions)))
-				baseLinqPath = await reader.ReadToEndAsync ();
+				xml = await reader.ReadToEndAsync ();
+			var feeds = XDocument.Parse (xml);
 
-			var feeds = XDocument.Parse (baseLinqPath);
 
 			foreach (var s in categories) {
 				
