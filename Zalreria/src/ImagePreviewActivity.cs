@@ -143,10 +143,9 @@ namespace Zalreria
 
         void DisplayImage(string imageUrl, ImageView imageView)
         {
-            DisplayImageOptions options = null;
             // RGB_565 uses 2 bytes per pixel, half of ARGB_8888, but drops alpha, so PNGs with
             // transparency lose it when re-encoded for saving.
-            options = new DisplayImageOptions.Builder()
+            DisplayImageOptions options = new DisplayImageOptions.Builder()
                 .CacheOnDisc(true)
                 .CacheInMemory(true)
                 .BitmapConfig(Bitmap.Config.Rgb565)
@@ -158,12 +157,12 @@ namespace Zalreria
 
         #region IImageLoadingListener implementation
 
-        public void OnLoadingCancelled(string url, Android.Views.View ImageView)
+        public void OnLoadingCancelled(string url, Android.Views.View view)
         {
 
         }
 
-        public void OnLoadingComplete(string url, Android.Views.View ImageView, Bitmap bitmap)
+        public void OnLoadingComplete(string url, Android.Views.View view, Bitmap bitmap)
         {
             progressBar.Visibility = ViewStates.Invisible;
             saveButton.Visibility = ViewStates.Visible;
@@ -178,12 +177,12 @@ namespace Zalreria
                 imageBytes = BitmapToBytes(bitmap, extension);
         }
 
-        public void OnLoadingFailed(string url, Android.Views.View ImageView, FailReason reason)
+        public void OnLoadingFailed(string url, Android.Views.View view, FailReason reason)
         {
 
         }
 
-        public void OnLoadingStarted(string url, Android.Views.View ImageView)
+        public void OnLoadingStarted(string url, Android.Views.View view)
         {
 
         }
@@ -215,10 +214,9 @@ namespace Zalreria
 
         Android.Net.Uri SaveMediaEntry(string imagePath, string title, string description, string extension, long dateTaken, int orientation)
         {
-            string imageName = title;
             var v = new ContentValues();
             v.Put(MediaStore.Images.Media.InterfaceConsts.Title, title);
-            v.Put(MediaStore.Images.Media.InterfaceConsts.DisplayName, imageName);
+            v.Put(MediaStore.Images.Media.InterfaceConsts.DisplayName, title);
             v.Put(MediaStore.Images.Media.InterfaceConsts.Description, description);
             v.Put(MediaStore.Images.Media.InterfaceConsts.DateAdded, dateTaken);
             v.Put(MediaStore.Images.Media.InterfaceConsts.DateTaken, dateTaken);
