@@ -36,7 +36,7 @@ namespace Zalreria
 
 			// Without a VideoId extra this stays null and is passed to the player and the tracker
 			// as is.
-			videoId = Intent.GetStringExtra("VideoId") ?? null;
+			videoId = Intent.GetStringExtra("VideoId");
 
 			// Initialization is asynchronous; playback starts only in OnInitializationSuccess.
 			ShowVideo(apiKey);
@@ -59,7 +59,7 @@ namespace Zalreria
 		}
 		#region IYouTubePlayerOnInitializedListener implementation
 
-		public void OnInitializationFailure(IYouTubePlayerProvider p0, YouTubeInitializationResult p1)
+		public void OnInitializationFailure(IYouTubePlayerProvider provider, YouTubeInitializationResult result)
 		{
 			Android.Widget.Toast.MakeText(this, "Failed to load video. Check your internet connection and make sure you have the YouTube app installed", Android.Widget.ToastLength.Long).Show();
 		}
