@@ -124,9 +124,9 @@ namespace Zalreria.Fragments
 			int paddingTop = 53; //by default equals to actionbar height
 			if (Resources.Configuration.Orientation == Android.Content.Res.Orientation.Portrait)
 			{
-				int actionBarHeight = Resources.GetDimensionPixelSize(Resource.Dimension.flexible_space_image_height);
-				actionBarHeight = ConvertPixelsToDp(actionBarHeight, Activity);
-				paddingTop = actionBarHeight + 5;
+				int flexibleSpaceHeight = Resources.GetDimensionPixelSize(Resource.Dimension.flexible_space_image_height);
+				flexibleSpaceHeight = ConvertPixelsToDp(flexibleSpaceHeight, Activity);
+				paddingTop = flexibleSpaceHeight + 5;
 
 				HtmlDocument doc = new HtmlDocument();
 				doc.LoadHtml(NewsItem.Content);
@@ -167,11 +167,11 @@ namespace Zalreria.Fragments
 				mOverlayView.LayoutParameters = lp;
 			}
 
-			string htmlSource = "<table style=\"width: 100%;\"><tr><td style=\" width:30px; height:30px;\">";
-			htmlSource += String.Format("<img src=\"{0}\" style=\" width: 30px; height: 30px; vertical-align: middle;\" /></td>", GetSmallFilename(NewsItem.SubImage) );
-			htmlSource += "<td align=\"left\" style=\"white-space: nowrap;\"><span style=\"font-weight:bold; font-size: small;\" >" + System.Net.WebUtility.HtmlEncode(NewsItem.SourceName) + "</span><br /><span style=\"color:#CC0033; font-size: small;\">" + TimePassedConverter.Convert(NewsItem.PublishDate) + "</span></td></tr></table>";
+			string header = "<table style=\"width: 100%;\"><tr><td style=\" width:30px; height:30px;\">";
+			header += String.Format("<img src=\"{0}\" style=\" width: 30px; height: 30px; vertical-align: middle;\" /></td>", GetSmallFilename(NewsItem.SubImage) );
+			header += "<td align=\"left\" style=\"white-space: nowrap;\"><span style=\"font-weight:bold; font-size: small;\" >" + System.Net.WebUtility.HtmlEncode(NewsItem.SourceName) + "</span><br /><span style=\"color:#CC0033; font-size: small;\">" + TimePassedConverter.Convert(NewsItem.PublishDate) + "</span></td></tr></table>";
 
-			string s = "<div id=\"xrDiv\"><form id=\"xrForm\"action=\"" + NewsItem.UniqueId + "\"><input id=\"xrButton\" type=\"submit\" value=\"View original article\"/></form></div>";
+			string originalButton = "<div id=\"xrDiv\"><form id=\"xrForm\"action=\"" + NewsItem.UniqueId + "\"><input id=\"xrButton\" type=\"submit\" value=\"View original article\"/></form></div>";
 
 			string html = "<head><meta name=\"viewport\" content=\"width=device-width, user-scalable=no\" /><title></title><style type=\"text/css\">";
 			html += "@font-face { font-family: 'SegoeWP'; src: url('fonts/Regular.ttf'); font-weight: normal; } ";
@@ -180,7 +180,7 @@ namespace Zalreria.Fragments
 			html += "/*#xrForm, */#xrButton { height:50px; } #xrDiv { text-align:center; } #xrButton:focus {outline:none;} #xrButton { border-radius: 1px;border: 0px solid white; background-color: #BBBBBB; color: #4D4D4D; padding:10px 35px 10px 35px; font-size: large; }";
 			html += "</style></head>";
 			html += "<body>" + spacer;
-			html += String.Format("<div id=\"mainDiv\"><h2>{0}</h2>{1}{2}{3}</div></body>", System.Net.WebUtility.HtmlEncode(NewsItem.Title), htmlSource, NewsItem.Content, s);
+			html += String.Format("<div id=\"mainDiv\"><h2>{0}</h2>{1}{2}{3}</div></body>", System.Net.WebUtility.HtmlEncode(NewsItem.Title), header, NewsItem.Content, originalButton);
 
 			html = FormatHtmlImages(html);
 
@@ -214,12 +214,12 @@ namespace Zalreria.Fragments
 			base.OnSaveInstanceState(outState);
 		}
 
-		public override void OnCreateContextMenu(IContextMenu menu, View vValue, IContextMenuContextMenuInfo menuInfo)
+		public override void OnCreateContextMenu(IContextMenu menu, View v, IContextMenuContextMenuInfo menuInfo)
 		{
-			if (vValue is WebView)
+			if (v is WebView)
 			{
 
-				WebView.HitTestResult result = ((WebView)vValue).GetHitTestResult();
+				WebView.HitTestResult result = ((WebView)v).GetHitTestResult();
 				if (result != null)
 				{
 					var type = result.Type;
@@ -227,7 +227,7 @@ namespace Zalreria.Fragments
 					{
 						ImageUrlToSave = result.Extra;
 
-						base.OnCreateContextMenu(menu, vValue, menuInfo);
+						base.OnCreateContextMenu(menu, v, menuInfo);
 						menu.Add("Save image");
 					}
 				}
@@ -322,8 +322,7 @@ namespace Zalreria.Fragments
 		public int ConvertPixelsToDp(float px, Context context)
 		{
 			DisplayMetrics dm = Activity.Resources.DisplayMetrics;
-			int dp = Convert.ToInt32(px / ((int) dm.DensityDpi / 160f));
-			return dp;
+			return Convert.ToInt32(px / ((int) dm.DensityDpi / 160f));
 		}
 			
 		#endregion
@@ -331,8 +330,7 @@ namespace Zalreria.Fragments
 
 		static void DisplayImage(string imageUrl, ImageView imageView, FadeInBitmapDisplayer displayer)
 		{
-			DisplayImageOptions options = null;
-			options = new DisplayImageOptions.Builder().ShowStubImage (Resource.Drawable.xico_png).CacheOnDisc(true).CacheInMemory(true).BitmapConfig(Bitmap.Config.Rgb565)
+			DisplayImageOptions options = new DisplayImageOptions.Builder().ShowStubImage (Resource.Drawable.xico_png).CacheOnDisc(true).CacheInMemory(true).BitmapConfig(Bitmap.Config.Rgb565)
 				.ImageScaleType(ImageScaleType.Exactly).Displayer(displayer).Build();
 			
 
@@ -372,35 +370,35 @@ namespace Zalreria.Fragments
 		{
 			HtmlDocument doc = new HtmlDocument();
 			doc.LoadHtml(html);
-			foreach (var img in doc.DocumentNode.Descendants("img").Union(doc.DocumentNode.Descendants("div")))
+			foreach (var node in doc.DocumentNode.Descendants("img").Union(doc.DocumentNode.Descendants("div")))
 			{
-				if (img.Attributes.Contains("width"))
+				if (node.Attributes.Contains("width"))
 				{
-					img.Attributes.Remove("width");
-					if (img.Attributes.Contains("height"))
-						img.Attributes.Remove("height");
+					node.Attributes.Remove("width");
+					if (node.Attributes.Contains("height"))
+						node.Attributes.Remove("height");
 				}
 
-				if (img.Attributes.Contains("style"))
-					img.Attributes.Remove("style");
+				if (node.Attributes.Contains("style"))
+					node.Attributes.Remove("style");
 
-				img.Attributes.Add ("style", "max-width:100%;");
+				node.Attributes.Add ("style", "max-width:100%;");
 			}
 			 
 
 			var feedsportalLinks = doc.DocumentNode.Descendants("a").Where(x => x.Attributes.Contains("href") && x.Attributes["href"].Value.Contains("feedsportal.com"));
-			int last = feedsportalLinks.Count();
-			if (last > 0)
+			int count = feedsportalLinks.Count();
+			if (count > 0)
 			{
-				for (int i = 0; i < last; i++)
+				for (int i = 0; i < count; i++)
 				{
 					feedsportalLinks.Last().Remove();
 				}
 			}
 
-			var desc = doc.DocumentNode.Descendants("div").FirstOrDefault(x => x.Attributes.Contains("class") && x.Attributes["class"].Value == "feedflare");
-			if (desc != null)
-				desc.Remove();
+			var feedflare = doc.DocumentNode.Descendants("div").FirstOrDefault(x => x.Attributes.Contains("class") && x.Attributes["class"].Value == "feedflare");
+			if (feedflare != null)
+				feedflare.Remove();
 
 			return doc.DocumentNode.OuterHtml;
 		}
@@ -437,15 +435,15 @@ namespace Zalreria.Fragments
 
 		protected override void UpdateFlexibleSpace(int scrollY, View view)
 		{
-			int baseColor = GetToolBarSize();
+			int toolbarSize = GetToolBarSize();
 			int newFlexibleSpaceImageHeight = Resources.GetDimensionPixelSize(Resource.Dimension.flexible_space_image_height);
 
 			float minOverlayTransitionY = newFlexibleSpaceImageHeight - GetToolBarSize();
 
-			float contentY = ScrollUtils.GetFloat((float)-scrollY, GetToolBarSize() - mOverlayView.Height, 0);
+			float contentY = ScrollUtils.GetFloat(-scrollY, GetToolBarSize() - mOverlayView.Height, 0);
 			ViewHelper.SetTranslationY(mOverlayView, contentY);
 			ViewHelper.SetTranslationY(articleImage, contentY);
-			ViewHelper.SetAlpha(mOverlayView, ScrollUtils.GetFloat(scrollY/(float)minOverlayTransitionY, 0, 1));
+			ViewHelper.SetAlpha(mOverlayView, ScrollUtils.GetFloat(scrollY/minOverlayTransitionY, 0, 1));
 		}
 	}
 }
