@@ -128,21 +128,21 @@ namespace Zalreria.Fragments
             var doc = new HtmlDocument();
             doc.LoadHtml(html);
 
-            foreach (var imgNode in doc.DocumentNode.Descendants("img").Union(doc.DocumentNode.Descendants("div")))
+            foreach (var node in doc.DocumentNode.Descendants("img").Union(doc.DocumentNode.Descendants("div")))
             {
-                if (imgNode.Attributes.Contains("width"))
+                if (node.Attributes.Contains("width"))
                 {
-                    imgNode.Attributes.Remove("width");
+                    node.Attributes.Remove("width");
                     // Height is removed only together with width, so an element that has only a
                     // height keeps it.
-                    if (imgNode.Attributes.Contains("height"))
-                        imgNode.Attributes.Remove("height");
+                    if (node.Attributes.Contains("height"))
+                        node.Attributes.Remove("height");
                 }
 
-                if (imgNode.Attributes.Contains("style"))
-                    imgNode.Attributes.Remove("style");
+                if (node.Attributes.Contains("style"))
+                    node.Attributes.Remove("style");
 
-                imgNode.Attributes.Add("style", "max-width:100%;");
+                node.Attributes.Add("style", "max-width:100%;");
             }
 
             var linkNodes = doc.DocumentNode.Descendants("a").Where(x => x.Attributes.Contains("href") && x.Attributes["href"].Value.Contains("feedsportal.com"));
