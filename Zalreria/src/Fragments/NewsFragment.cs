@@ -94,7 +94,7 @@ namespace Zalreria.Fragments
 						// The position is taken from Feeds, so scrolling lands on the right row
 						// only while the adapter shows this same list.
 						var position = Frag.Feeds.IndexOf(item);
-						((FeedItem)item).Read = true;
+						item.Read = true;
 						Frag.streamAdapter.NotifyDataSetChanged();
 
 						if (intent.Extras.GetBoolean("scroll"))
@@ -141,8 +141,8 @@ namespace Zalreria.Fragments
 			{
 				// 110dp sets where the refresh spinner ends its pull. For example, at a density of
 				// 2.0 that is 220 px.
-				var mActionBarSize = (int)TypedValue.ApplyDimension(ComplexUnitType.Dip, 110, Resources.DisplayMetrics);
-			    swipeLayout.SetProgressViewOffset (false, 0, mActionBarSize);
+				var progressViewEndOffset = (int)TypedValue.ApplyDimension(ComplexUnitType.Dip, 110, Resources.DisplayMetrics);
+			    swipeLayout.SetProgressViewOffset (false, 0, progressViewEndOffset);
 				if (Resources.GetBoolean (Resource.Boolean.isLargeTablet))
 				{
 					int gridPadding = (int)TypedValue.ApplyDimension (ComplexUnitType.Dip, 10, Resources.DisplayMetrics);
@@ -201,8 +201,8 @@ namespace Zalreria.Fragments
 			{
 				var toolbar 		= Activity.FindViewById (Resource.Id.toolbar);
 				var tabHeader 	= Activity.FindViewById (Resource.Id.tab_header);
-				var observerList = new ObservableScrollListener(toolbar,tabHeader,gridView);						
-			    gridView.SetScrollViewCallbacks(observerList);
+				var scrollListener = new ObservableScrollListener(toolbar,tabHeader,gridView);						
+			    gridView.SetScrollViewCallbacks(scrollListener);
 			}
 		}
 		
@@ -541,17 +541,17 @@ namespace Zalreria.Fragments
 		{
 			// Each colour channel becomes the average of R, G and B (0.33 each) plus an offset of
 			// 10. Alpha is kept unchanged.
-			float tVal = 10.00f;
-			ColorMatrixColorFilter mColorMatrixColorFilter = new ColorMatrixColorFilter (
+			float brightness = 10.00f;
+			ColorMatrixColorFilter filter = new ColorMatrixColorFilter (
 				new float[] {
-					0.33f, 0.33f, 0.33f, 0.00f, tVal,
-					0.33f, 0.33f, 0.33f, 0.00f, tVal,
-					0.33f, 0.33f, 0.33f, 0.00f, tVal,
+					0.33f, 0.33f, 0.33f, 0.00f, brightness,
+					0.33f, 0.33f, 0.33f, 0.00f, brightness,
+					0.33f, 0.33f, 0.33f, 0.00f, brightness,
 					0.00f, 0.00f, 0.00f, 1.00f, 0.00f
 				}
 			);	
 
-			iv.SetColorFilter (mColorMatrixColorFilter);
+			iv.SetColorFilter (filter);
 		}
 
 		public class OnLoadMoreListener : Java.Lang.Object
