@@ -92,11 +92,11 @@ namespace Zalreria.Fragments
 					//spacing between cards for tablet and landscape mode
 					int paddingPx = (int)TypedValue.ApplyDimension(ComplexUnitType.Dip, 10, Resources.DisplayMetrics);
 					int outlinePaddingPx = (int)TypedValue.ApplyDimension(ComplexUnitType.Dip, 3, Resources.DisplayMetrics);
-					// Despite the variable name, this is the full action bar height; it is added
-					// to the top padding so the first row starts below the overlaid toolbar.
-					int halfActionBarHeightPx = (int)Activity.Theme.ObtainStyledAttributes(new int[] { Android.Resource.Attribute.ActionBarSize }).GetDimension(0, 0);
+					// The full action bar height is added to the top padding so the first row
+					// starts below the overlaid toolbar.
+					int actionBarHeightPx = (int)Activity.Theme.ObtainStyledAttributes(new int[] { Android.Resource.Attribute.ActionBarSize }).GetDimension(0, 0);
 
-					this.gridView.SetPadding(paddingPx, paddingPx + halfActionBarHeightPx, paddingPx, paddingPx);
+					this.gridView.SetPadding(paddingPx, paddingPx + actionBarHeightPx, paddingPx, paddingPx);
 				}
 			}
 			
