@@ -67,7 +67,7 @@ namespace Zalreria.Fragments
             UpdateFlexibleSpace(scrollY, View);
         }
 
-        public void OnUpOrCancelMotionEvent(ScrollState p0)
+        public void OnUpOrCancelMotionEvent(ScrollState scrollState)
         {
         }
 
