@@ -176,7 +176,7 @@ namespace Zalreria.Fragments
 			SetScrollMotion();
 
 
-			if (IsFacebookLoggedIn())
+			if (IsFacebookInstalled())
 			{
 			    adsManager = new AdsManager(Activity,3,10,4);
 				adsManager.LoadAd();
@@ -391,7 +391,7 @@ namespace Zalreria.Fragments
 			// Ads are inserted at their keyed positions into Feeds, which the current
 			// streamAdapter was built from. Each call inserts them again into the list it is
 			// given.
-			if (IsFacebookLoggedIn() && adsManager != null &&
+			if (IsFacebookInstalled() && adsManager != null &&
 				adsManager.Ads != null) 
 			{
 			   	foreach (var key in adsManager.Ads.Where(x => x.Key <= Feeds.Count))
@@ -408,10 +408,9 @@ namespace Zalreria.Fragments
 		}
 		
 		/// <summary>
-		/// This only checks whether the Facebook app package is installed. It does not check a
-		/// login session.
+		/// Whether the Facebook app package is installed; no login session is checked.
 		/// </summary>
-		bool IsFacebookLoggedIn ()
+		bool IsFacebookInstalled ()
 		{
 			try {
 				Activity.PackageManager.GetApplicationInfo ("com.facebook.katana", PackageInfoFlags.Providers); 
