@@ -321,11 +321,11 @@ namespace Zalreria.Data
                       };
 
 			// Non-YouTube sources, sorted by name.
-			var ytsubscriptions = sbs.Where(xr => !xr.UniqueId.Contains("youtube.com/")).OrderBy(x => x.Name).ToList();
+			var newsSubscriptions = sbs.Where(xr => !xr.UniqueId.Contains("youtube.com/")).OrderBy(x => x.Name).ToList();
 			// YouTube sources keep the service's order.
 			var videoSubscriptions = sbs.Where(xr => xr.UniqueId.Contains("youtube.com/")).ToList();
 
-			await Repository.SaveSubscriptions(ytsubscriptions);
+			await Repository.SaveSubscriptions(newsSubscriptions);
 			await Repository.SaveSubscriptions(videoSubscriptions);
 
 		    // The returned list holds both kinds, unsorted, already saved here. Callers that save

@@ -42,16 +42,16 @@ namespace Zalreria.Data
             // The subscription is repointed to the new address before the old address's items are
             // deleted. Items fetched from the new address will then match the subscription by
             // SourceLink.
-            string sql01 = "UPDATE Subscriptions SET UniqueId = 'http://feedsource.example/feeds/posts/default?alt=rss' WHERE UniqueId = 'http://feedsource.example/feeds/comments/default?alt=rss'";
-            string query = "DELETE FROM Feeds WHERE SourceLink = 'http://feedsource.example/feeds/comments/default?alt=rss';";
-            await database.ExecuteAsync(sql01);
-            await database.ExecuteAsync(query);
+            string updateQuery = "UPDATE Subscriptions SET UniqueId = 'http://feedsource.example/feeds/posts/default?alt=rss' WHERE UniqueId = 'http://feedsource.example/feeds/comments/default?alt=rss'";
+            string deleteQuery = "DELETE FROM Feeds WHERE SourceLink = 'http://feedsource.example/feeds/comments/default?alt=rss';";
+            await database.ExecuteAsync(updateQuery);
+            await database.ExecuteAsync(deleteQuery);
         }
         public static async Task DeleteOldData(int count)
         {
             CheckDatabase();
 
-            AsyncTableQuery<FeedItem> query0 = database.Table<FeedItem>();
+            AsyncTableQuery<FeedItem> table = database.Table<FeedItem>();
 
             // Keeps only the `count` newest YouTube items by PublishDate and deletes the rest.
             // Articles are trimmed separately below, so each group keeps up to `count` rows. A
@@ -68,12 +68,12 @@ namespace Zalreria.Data
         public static async Task<List<FeedItem>> GetNews(string topic = null)
         {
             CheckDatabase();
-            var query0 = database.Table<FeedItem>();
+            var table = database.Table<FeedItem>();
             if (topic == null)
                 return (await database.QueryAsync<FeedItem>("SELECT * FROM Feeds WHERE SourceLink NOT LIKE '%youtube.com/%' ORDER BY PublishDate DESC")).ToList();
             else
             {
-                return await query0.Where(x => x.SourceLink.Contains("youtube.com/") == false && x.Category == topic).OrderByDescending(x => x.PublishDate).ToListAsync();
+                return await table.Where(x => x.SourceLink.Contains("youtube.com/") == false && x.Category == topic).OrderByDescending(x => x.PublishDate).ToListAsync();
             }
         }
 
@@ -86,61 +86,61 @@ namespace Zalreria.Data
         public static async Task<List<FeedItem>> GetVideos(string topic = null)
         {
             CheckDatabase();
-            var query0 = database.Table<FeedItem>();
+            var table = database.Table<FeedItem>();
             if (topic == null)
                 return await database.Table<FeedItem>().Where(x => x.SourceLink.Contains("youtube.com/") == true).OrderByDescending(x => x.PublishDate).ToListAsync();
 
             else
                 if (topic.StartsWith("http"))
-                return await query0.Where(x => x.SourceLink.Contains("youtube.com/") == true && x.SourceLink == topic).OrderByDescending(x => x.PublishDate).ToListAsync();
+                return await table.Where(x => x.SourceLink.Contains("youtube.com/") == true && x.SourceLink == topic).OrderByDescending(x => x.PublishDate).ToListAsync();
             else
-                return await query0.Where(x => x.SourceLink.Contains("youtube.com/") == true && x.Category == topic).OrderByDescending(x => x.PublishDate).ToListAsync();
+                return await table.Where(x => x.SourceLink.Contains("youtube.com/") == true && x.Category == topic).OrderByDescending(x => x.PublishDate).ToListAsync();
         }
 
         public static async Task<List<FeedItem>> GetFeeds(string topic = null)
         {
             CheckDatabase();
-            var query0 = database.Table<FeedItem>();
+            var table = database.Table<FeedItem>();
             if (topic == null)
-                return await query0.Where(x => x.SourceLink.Contains("youtube.com/") == false).OrderByDescending(x => x.PublishDate).ToListAsync();
+                return await table.Where(x => x.SourceLink.Contains("youtube.com/") == false).OrderByDescending(x => x.PublishDate).ToListAsync();
             else
                 if (topic.StartsWith("http"))
-                return await query0.Where(x => x.SourceLink.Contains("youtube.com/") == false && x.SourceLink == topic).OrderByDescending(x => x.PublishDate).ToListAsync();
+                return await table.Where(x => x.SourceLink.Contains("youtube.com/") == false && x.SourceLink == topic).OrderByDescending(x => x.PublishDate).ToListAsync();
             else
-                return await query0.Where(x => x.SourceLink.Contains("youtube.com/") == false && x.Category == topic).OrderByDescending(x => x.PublishDate).ToListAsync();
+                return await table.Where(x => x.SourceLink.Contains("youtube.com/") == false && x.Category == topic).OrderByDescending(x => x.PublishDate).ToListAsync();
         }
         public static async Task<List<Subscription>> GetSources(string sourceName)
         {
             CheckDatabase();
-            var query0 = database.Table<Subscription>();
-            return await query0.Where(x => x.Name == sourceName).ToListAsync();
+            var table = database.Table<Subscription>();
+            return await table.Where(x => x.Name == sourceName).ToListAsync();
         }
 
         public static async Task<List<Subscription>> GetNewsSources(string topic = null)
         {
             CheckDatabase();
-            var query0 = database.Table<Subscription>();
+            var table = database.Table<Subscription>();
             if (topic == null)
-                return await query0.Where(x => x.UniqueId.Contains("youtube.com/") == false).OrderBy(x => x.SortedPosition).OrderBy (x => x.Name).ToListAsync();
+                return await table.Where(x => x.UniqueId.Contains("youtube.com/") == false).OrderBy(x => x.SortedPosition).OrderBy (x => x.Name).ToListAsync();
             else
-                return await query0.Where(x => x.UniqueId.Contains("youtube.com/") == false && x.Category == topic).OrderBy(x => x.SortedPosition).OrderBy(x => x.Name).ToListAsync();
+                return await table.Where(x => x.UniqueId.Contains("youtube.com/") == false && x.Category == topic).OrderBy(x => x.SortedPosition).OrderBy(x => x.Name).ToListAsync();
         }
 
         public static async Task<Subscription> GetNewsSource(string url)
         {
             CheckDatabase();
-            var query0 = database.Table<Subscription>();
-            return await query0.Where(x => x.UniqueId.Contains("youtube.com/") == false && x.UniqueId == url).FirstOrDefaultAsync();
+            var table = database.Table<Subscription>();
+            return await table.Where(x => x.UniqueId.Contains("youtube.com/") == false && x.UniqueId == url).FirstOrDefaultAsync();
         }
 
         public static async Task<List<Subscription>> GetVideoSources(string topic = null)
         {
             CheckDatabase();
-            var query0 = database.Table<Subscription>();
+            var table = database.Table<Subscription>();
             if (topic == null)
-                return await query0.Where(x => x.UniqueId.Contains("youtube.com/") == true).OrderBy(x => x.Name).ToListAsync();
+                return await table.Where(x => x.UniqueId.Contains("youtube.com/") == true).OrderBy(x => x.Name).ToListAsync();
             else
-                return await query0.Where(x => x.UniqueId.Contains("youtube.com/") == true && x.Category == topic).OrderBy(x => x.Name).ToListAsync();
+                return await table.Where(x => x.UniqueId.Contains("youtube.com/") == true && x.Category == topic).OrderBy(x => x.Name).ToListAsync();
         }
 
         public static async Task SaveFeeds(IEnumerable<FeedItem> newsItems)
@@ -211,8 +211,8 @@ namespace Zalreria.Data
             CheckDatabase();
             foreach (var sub in subs)
             {
-                var get = await database.Table<Subscription>().Where(x => x.UniqueId == sub.UniqueId).ToListAsync();
-                if (get.Count == 0)
+                var existing = await database.Table<Subscription>().Where(x => x.UniqueId == sub.UniqueId).ToListAsync();
+                if (existing.Count == 0)
                 {
                     await database.InsertAsync(sub);
                 }

@@ -51,9 +51,9 @@ namespace Zalreria.Data
             try
             {
                 var response = await request.GetResponseAsync();
-                using (var sr2 = new StreamReader(response.GetResponseStream()))
+                using (var reader = new StreamReader(response.GetResponseStream()))
                 {
-                    string authenticationResult = await sr2.ReadToEndAsync();
+                    string authenticationResult = await reader.ReadToEndAsync();
                     if (authenticationResult == "true")
                     {
                         EncryptedUsername = encryptedUsername;
@@ -88,12 +88,12 @@ namespace Zalreria.Data
         
 		public static async Task<string> GetSubscriptions() {
 
-			var prefs = PasswordHash;
+			var passwordHash = PasswordHash;
 			var request = WebRequest.Create ("http://api.newsfeed.example/api/subscriptions/get");
 			
 			string dateTime = DateTime.UtcNow.ToString ("yyyy-MM-dd HH:mm:ss.fff");
 			string baseString = BuildBaseString (dateTime, "GET", "/api/subscriptions/get");
-			string hashedString = ComputeHash (prefs, baseString);
+			string hashedString = ComputeHash (passwordHash, baseString);
 			request.Headers.Add ("Timestamp", dateTime);
 			request.Headers.Add ("Authentication", ServiceHelper.EncryptedUsername + ":" + hashedString);
 			request.Headers.Add("Device", device);
@@ -104,9 +104,9 @@ namespace Zalreria.Data
             {
                 var response = await request.GetResponseAsync();
                 var httpWebResponse = (HttpWebResponse)response;
-                using (var sr2 = new StreamReader(httpWebResponse.GetResponseStream()))
+                using (var reader = new StreamReader(httpWebResponse.GetResponseStream()))
                 {
-                    return await sr2.ReadToEndAsync();
+                    return await reader.ReadToEndAsync();
                 }
             }
             catch (Exception ex)
@@ -136,7 +136,7 @@ namespace Zalreria.Data
 			if(topic == "Photo & Design") { topic = "Photo"; }
 			else if (topic == "Photo & Design-vids") { topic = "Photo-vids"; }
 			
-			var prefs = PasswordHash;
+			var passwordHash = PasswordHash;
 			if (topic.StartsWith ("http")) {
 				topic = WebUtility.UrlEncode (topic);
 			}
@@ -144,7 +144,7 @@ namespace Zalreria.Data
 
 			string dateTimeStr = DateTime.UtcNow.ToString ("yyyy-MM-dd HH:mm:ss.fff");
 			string baseString = BuildBaseString (dateTimeStr, "GET", "/api/feeds/getfeeds");
-			string hashedString = ComputeHash (prefs, baseString);
+			string hashedString = ComputeHash (passwordHash, baseString);
 			request.Headers.Add ("Timestamp", dateTimeStr);
 			request.Headers.Add ("Authentication", ServiceHelper.EncryptedUsername + ":" + hashedString);
 			request.Headers.Add("Device", device);
@@ -156,9 +156,9 @@ namespace Zalreria.Data
             {
                 var response = await request.GetResponseAsync();
                 var httpWebResponse = (HttpWebResponse)response;
-                using (var sr2 = new StreamReader(httpWebResponse.GetResponseStream()))
+                using (var reader = new StreamReader(httpWebResponse.GetResponseStream()))
                 {
-                    return await sr2.ReadToEndAsync();
+                    return await reader.ReadToEndAsync();
                 }
             }
             catch (Exception ex)
@@ -209,10 +209,10 @@ namespace Zalreria.Data
 		public static async Task<bool> AddSubscriptions(List<string> subLinks) {
 			string url = "http://api.newsfeed.example/api/subscriptions/add";
 
-            var prefs = PasswordHash;
+            var passwordHash = PasswordHash;
 			string dateTime = DateTime.UtcNow.ToString ("yyyy-MM-dd HH:mm:ss.fff");
 			string baseString = BuildBaseString (dateTime, "POST", "/api/subscriptions/add");
-			string hashedString = ComputeHash(prefs, baseString);
+			string hashedString = ComputeHash(passwordHash, baseString);
 
 			string jsonList = JSONHelper.SerializeJSON(subLinks);
 			
@@ -275,10 +275,10 @@ namespace Zalreria.Data
 			// Add timestamp & auth header
 			string url = "http://api.newsfeed.example/api/subscriptions/remove?feedUrl=" + feedUrl;
 			
-			var prefs = PasswordHash;
+			var passwordHash = PasswordHash;
 			string dateTime = DateTime.UtcNow.ToString ("yyyy-MM-dd HH:mm:ss.fff");
 			string baseString = BuildBaseString (dateTime, "POST", "/api/subscriptions/remove"); 
-			string hashedString = ComputeHash (prefs, baseString);
+			string hashedString = ComputeHash (passwordHash, baseString);
 
 			var client = new HttpClient();
 			var request = new HttpRequestMessage(HttpMethod.Post, url);
@@ -325,14 +325,14 @@ namespace Zalreria.Data
 			return baseString;
 		}
 		
-		public static string Encrypt(string ToEncrypt, bool useHasing) {
+		public static string Encrypt(string toEncrypt, bool useHashing) {
 			byte[] keyArray;
 			//get the byte code of the string
-			byte[] toEncryptArray = Encoding.UTF8.GetBytes(ToEncrypt);
+			byte[] toEncryptArray = Encoding.UTF8.GetBytes(toEncrypt);
 			
 			string keyString = "ENCRYPTION_KEY_PLACEHOLDER";
 			
-			if (useHasing)
+			if (useHashing)
 			{
 				//if hashing was used get the hash code with regards to your key
 				MD5CryptoServiceProvider hashmd5 = new MD5CryptoServiceProvider();
