@@ -48,9 +48,9 @@ namespace Zalreria
 
         private void InitImageLoader()
         {
-            var imageUri = Com.Nostra13.Universalimageloader.Core.ImageLoader.Instance;
+            var imageLoader = Com.Nostra13.Universalimageloader.Core.ImageLoader.Instance;
             // The loader is a process-wide singleton, so it is configured only on the first call.
-            if (!imageUri.IsInited)
+            if (!imageLoader.IsInited)
             {
                 var cacheDir = Com.Nostra13.Universalimageloader.Utils.StorageUtils.GetOwnCacheDirectory(this, "XReader/image cache");
 
@@ -62,7 +62,7 @@ namespace Zalreria
                 builder.DiskCacheFileNameGenerator(new Com.Nostra13.Universalimageloader.Cache.Disc.Naming.Md5FileNameGenerator());
                 builder.DiskCacheSize(10 * 1024 * 1024);   /* 10 MiB */
                 builder.MemoryCache(new Com.Nostra13.Universalimageloader.Cache.Memory.Impl.WeakMemoryCache());
-                imageUri.Init(builder.Build());
+                imageLoader.Init(builder.Build());
             }
         }
 
