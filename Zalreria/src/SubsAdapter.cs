@@ -41,11 +41,11 @@ namespace Zalreria
 
 		public override Java.Lang.Object GetChild(int groupPosition, int childPosition)
 		{
-		    string st = Groups[groupPosition];
+		    string topic = Groups[groupPosition];
             // A child index counts only the subscriptions whose Category matches the topic
             // exactly, taken in list order. GetChildrenCount uses the same filter, so the two stay
             // in step.
-            return children.Where(x => x.Category == st).ElementAt(childPosition);
+            return children.Where(x => x.Category == topic).ElementAt(childPosition);
 		}
 
 		public override long GetChildId(int groupPosition, int childPosition)
@@ -55,8 +55,8 @@ namespace Zalreria
 
 		public override View GetChildView (int groupPosition, int childPosition, bool isLastChild, View convertView, ViewGroup parent)
 		{
-            string st = Groups[groupPosition];
-            var subs = children.Where(x => x.Category == st);
+            string topic = Groups[groupPosition];
+            var subs = children.Where(x => x.Category == topic);
 			if (convertView == null) {
 				LayoutInflater inflater = (LayoutInflater)this.context.GetSystemService (Context.LayoutInflaterService);
 				convertView = inflater.Inflate (Resource.Layout.sub_child_item, null);
@@ -73,8 +73,7 @@ namespace Zalreria
 		}
 		private static void DisplayImage(string imageUrl, ImageView imageView, FadeInBitmapDisplayer displayer)
 		{
-			DisplayImageOptions options = null;
-			options = new DisplayImageOptions.Builder()
+			DisplayImageOptions options = new DisplayImageOptions.Builder()
 					.ShowStubImage(Resource.Drawable.no_url_icon)
 					.CacheOnDisc(true)
 					.CacheInMemory(true)
@@ -86,8 +85,8 @@ namespace Zalreria
 
 		public override int GetChildrenCount (int groupPosition)
 		{
-            string st = Groups[groupPosition];
-            return children.Where(x => x.Category == st).Count();
+            string topic = Groups[groupPosition];
+            return children.Where(x => x.Category == topic).Count();
 		}
 
 		public override Java.Lang.Object GetGroup (int groupPosition)
