@@ -106,7 +106,7 @@ namespace Zalreria.Adapters
             if (itemViewType == 0)
             {
                 var delBtn = (ImageButton) convertView.FindViewById(Resource.Id.btnDelete);
-                delBtn.SetOnClickListener(new AddClickListener
+                delBtn.SetOnClickListener(new SubscriptionClickListener
                 {
                     Sub = subscription,
                     Context = context,
@@ -117,8 +117,8 @@ namespace Zalreria.Adapters
 
 			if (itemViewType == 1)
 			{
-				var delBtn = (ImageButton)convertView.FindViewById(Resource.Id.btnAdd);
-				delBtn.SetOnClickListener(new AddClickListener
+				var addBtn = (ImageButton)convertView.FindViewById(Resource.Id.btnAdd);
+				addBtn.SetOnClickListener(new SubscriptionClickListener
 				{
 					Sub = subscription,
 					Context = context,
@@ -206,7 +206,7 @@ namespace Zalreria.Adapters
 	/// Handles both the add or delete button click and the YES button of the confirmation dialog it
 	/// opens.
 	/// </summary>
-	class AddClickListener : Object, IDialogInterfaceOnClickListener, View.IOnClickListener
+	class SubscriptionClickListener : Object, IDialogInterfaceOnClickListener, View.IOnClickListener
 	{
 		private ProgressDialog barProgressDialog;
 
