@@ -61,7 +61,7 @@ namespace Zalreria
             Feeds = feeds;
             this.context = context;
             // Read from resources, so the value can differ per screen configuration.
-            columnCount = (int)context.Resources.GetInteger(Resource.Integer.num_columns);
+            columnCount = context.Resources.GetInteger(Resource.Integer.num_columns);
         }
 
         public override int Count
@@ -185,7 +185,7 @@ namespace Zalreria
         {
             if (convertView == null)
             {
-                LayoutInflater inflater = (LayoutInflater) context.GetSystemService("layout_inflater");
+                LayoutInflater inflater = (LayoutInflater) context.GetSystemService(Context.LayoutInflaterService);
                 if (type == 0)
                 {
                     convertView = inflater.Inflate(Resource.Layout.stream_item_text, parent, false);
@@ -253,8 +253,7 @@ namespace Zalreria
 
         private static void DisplayImage(string imageUrl, ImageView imageView, FadeInBitmapDisplayer displayer)
         {
-            DisplayImageOptions options = null;
-            options = new DisplayImageOptions.Builder()
+            DisplayImageOptions options = new DisplayImageOptions.Builder()
                     .ShowStubImage(Resource.Drawable.no_url_icon)
                     .CacheOnDisc(true)
                     .CacheInMemory(true)
@@ -332,12 +331,12 @@ namespace Zalreria
         {
             // Each colour channel becomes the average of R, G and B plus 10. For example, (90,
             // 120, 150) becomes about 129 in all three channels; alpha is kept.
-            float scratchValue = 10f;
+            float brightness = 10f;
             var filter = new ColorMatrixColorFilter(new float[]
             {
-                .33f, 0.33f, 0.33f, 0, scratchValue,
-                0.33f, 0.33f, 0.33f, 0, scratchValue,
-                0.33f, 0.33f, 0.33f, 0, scratchValue,
+                .33f, 0.33f, 0.33f, 0, brightness,
+                0.33f, 0.33f, 0.33f, 0, brightness,
+                0.33f, 0.33f, 0.33f, 0, brightness,
                 0, 0, 0, 1, 0
             });
             iv.SetColorFilter(filter);
