@@ -76,8 +76,7 @@ namespace Zalreria.Adapters
 			title.Text = feedItem.Title;
 			sourceName.Text = feedItem.SourceName;
 
-			var age = TimePassedConverter.Convert (feedItem.PublishDate);
-			sourceAgeDate.Text = age;
+			sourceAgeDate.Text = TimePassedConverter.Convert (feedItem.PublishDate);
 
 			return convertView;
 		}
@@ -88,8 +87,7 @@ namespace Zalreria.Adapters
 		/// </summary>
 		static void DisplayImage (string imageUrl, ImageView imageView, FadeInBitmapDisplayer displayer)
 		{
-			DisplayImageOptions options = null;
-			options = new DisplayImageOptions.Builder ()
+			DisplayImageOptions options = new DisplayImageOptions.Builder ()
 				.ShowStubImage (Resource.Drawable.xgiftdefaultbg)
 				.CacheOnDisc (true)
 				.CacheInMemory (true)
@@ -103,8 +101,8 @@ namespace Zalreria.Adapters
 
 		/// <summary>
 		/// Inserts "_small" before a trailing image extension, e.g. "a/b.jpg" gives
-		/// "a/b_small.jpg"; other endings are returned unchanged. IndexOf finds the first match, so
-		/// "x.png.png" gives "x_small.png.png". A null argument throws.
+		/// "a/b_small.jpg"; other endings are returned unchanged. LastIndexOf finds the last match, so
+		/// "x.png.png" gives "x.png_small.png". A null argument throws.
 		/// </summary>
 		private string GetSmallFilename (string imageUrl)
 		{
