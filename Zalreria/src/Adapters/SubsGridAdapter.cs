@@ -74,9 +74,7 @@ namespace Zalreria.Adapters
 
         private void DisplayImage(string imageUrl, ImageView imageView, FadeInBitmapDisplayer displayer)
         {
-            DisplayImageOptions options = null;
-
-            options =
+            DisplayImageOptions options =
              new DisplayImageOptions.Builder()
                  .ShowStubImage(Resource.Drawable.default_source)
                  .CacheOnDisc(true)
