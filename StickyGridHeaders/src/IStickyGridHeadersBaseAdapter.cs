@@ -1,32 +1,3 @@
-using System;
-using System.Linq;
-using Android.Runtime;
-
-namespace Java.Interop {
-	internal class __TypeRegistrations {
-
-		public static void RegisterPackages ()
-		{
-			// Both arrays are empty, so no Java package mappings are registered here.
-			TypeManager.RegisterPackages (
-					new string[]{},
-					new Converter<string, Type>[]{}
-					);
-		}
-
-
-		static Type Lookup (string[] mappings, string javaType)
-		{
-			string v  = TypeManager.LookupTypeMapping (mappings, javaType);
-			if (v == null)
-				return null;
-			// Only reached with a non-null mapping; Type.GetType returns null when the
-			// assembly-qualified name cannot be resolved, so callers must still check.
-			return Type.GetType (v);
-		}
-	}
-
-}
 namespace Com.Zenrirel.Widget.Stickygridheaders {
 	[global::Android.Runtime.Register ("com/zenrirel/widget/stickygridheaders/StickyGridHeadersBaseAdapter", "", "Com.Zenrirel.Widget.Stickygridheaders.IStickyGridHeadersBaseAdapterInvoker")]
 	public interface IStickyGridHeadersBaseAdapter : global::Android.Widget.IListAdapter {
