@@ -17,12 +17,12 @@ namespace Java.Interop {
 
 		static Type Lookup (string[] mappings, string javaType)
 		{
-			string v  = TypeManager.LookupTypeMapping (mappings, javaType);
-			if (v == null)
+			string managedType = TypeManager.LookupTypeMapping (mappings, javaType);
+			if (managedType == null)
 				return null;
 			// Only reached with a non-null mapping; Type.GetType returns null when the
 			// assembly-qualified name cannot be resolved, so callers must still check.
-			return Type.GetType (v);
+			return Type.GetType (managedType);
 		}
 	}
 
