@@ -20,8 +20,8 @@ namespace Java.Interop {
 		/// </summary>
 		static Type Lookup (string[] mappings, string javaType)
 		{
-			string type = TypeManager.LookupTypeMapping (mappings, javaType);
-			return type == null ? null : Type.GetType (type);
+			string managedType = TypeManager.LookupTypeMapping (mappings, javaType);
+			return managedType == null ? null : Type.GetType (managedType);
 		}
 	}
 }
