@@ -96,8 +96,7 @@ namespace Com.Github.Solberen.Android.Observablescrollview
 			{
 				JValue* args = stackalloc JValue[1];
 				args[0] = new JValue(name);
-				ScrollState result = Java.Lang.Object.GetObject<ScrollState>(JNIEnv.CallStaticObjectMethod(class_ref, id_valueOf_Ljava_lang_String_, args), JniHandleOwnership.TransferLocalRef);
-				return result;
+				return Java.Lang.Object.GetObject<ScrollState>(JNIEnv.CallStaticObjectMethod(class_ref, id_valueOf_Ljava_lang_String_, args), JniHandleOwnership.TransferLocalRef);
 			}
 			finally
 			{
