@@ -41,11 +41,6 @@ namespace Com.Github.Solberen.Android.Observablescrollview
 			}
 		}
 
-		/// <summary>
-		/// Compared with GetType() in every member. When the runtime type is a managed subclass,
-		/// the Java method is called nonvirtually, so a managed override that calls base runs the
-		/// Java implementation instead of being dispatched back into itself.
-		/// </summary>
 		protected override IntPtr ThresholdClass
 		{
 			get
@@ -54,6 +49,11 @@ namespace Com.Github.Solberen.Android.Observablescrollview
 			}
 		}
 
+		/// <summary>
+		/// Compared with GetType() in every member. When the runtime type is a managed subclass,
+		/// the Java method is called nonvirtually, so a managed override that calls base runs the
+		/// Java implementation instead of being dispatched back into itself.
+		/// </summary>
 		protected override Type ThresholdType
 		{
 			get
