@@ -41,7 +41,7 @@ namespace XamarinItemTouchHelper {
 		
 		public class Dimension {
 			
-			// aapt resource value: 0x7f060000
+			// aapt resource value: 0x7f020000
 			public static int item_touch_helper_max_drag_scroll_per_frame = 2130837504;
 			
 			static Dimension ()
@@ -52,7 +52,7 @@ namespace XamarinItemTouchHelper {
 		
 		public class Id {
 			
-			// aapt resource value: 0x7f070000
+			// aapt resource value: 0x7f030000
 			public static int item_touch_helper_previous_elevation = 2130903040;
 			
 			static Id ()
@@ -63,10 +63,10 @@ namespace XamarinItemTouchHelper {
 		
 		public class String {
 			
-			// aapt resource value: 0x7f050001
+			// aapt resource value: 0x7f040001
 			public static int ApplicationName = 2130968577;
 			
-			// aapt resource value: 0x7f050000
+			// aapt resource value: 0x7f040000
 			public static int Hello = 2130968576;
 			
 			static String ()
