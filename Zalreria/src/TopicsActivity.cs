@@ -273,8 +273,8 @@ namespace Zalreria
 											  
 										  });
 					subList.AddRange(countrySubs);
-					// Enumerating countrySubs again builds fresh Subscription objects; only the names are
-					// used, so that is harmless.
+					// Enumerating countrySubs again builds fresh Subscription objects; only the
+					// names are used, so that is harmless.
 					firstPicks = countrySubs.Select(x => x.Name).Distinct().ToList();
 				}
 
